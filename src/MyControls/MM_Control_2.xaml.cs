@@ -1,0 +1,50 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using Telerik.Windows.Pdf.FileFormat.Document;
+using Telerik.Windows.Documents.FormatProviders.Pdf;
+using Telerik.Windows.Documents.FormatProviders.Txt;
+using Telerik.Windows.Documents.FormatProviders;
+using Telerik.Windows.Documents.FormatProviders.Html;
+using System.Windows.Markup;
+using Telerik.Windows.Documents.FormatProviders.OpenXml.Docx;
+using Telerik.Windows.Documents.FormatProviders.Xaml;
+
+
+namespace Elrivik.MyControls
+{
+    public partial class MM_Control_2 : UserControl
+    {
+        Storyboard FadeIn, FadeOut;
+        public MM_Control_2()
+        {
+            InitializeComponent();
+            // The keys must match the Storyboard x:Key values in LayoutRoot.Resources. LayoutRoot
+            // is null until InitializeComponent runs.
+            FadeIn = (Storyboard)LayoutRoot.Resources["FadeIn"];
+            FadeOut = (Storyboard)LayoutRoot.Resources["FadeOut"];
+        }
+
+        private void Grid_MouseLeave(object sender, MouseEventArgs e)
+        {
+            // Stopping FadeIn first leaves FadeOut as the only animation acting on the panel's
+            // Opacity.
+            FadeIn.Stop();
+            FadeOut.Begin();
+        }
+
+        private void Grid_MouseEnter(object sender, MouseEventArgs e)
+        {
+            FadeOut.Stop();
+            FadeIn.Begin();
+        } 
+        
+        private void velikaslika_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+
+        }
+
+    }
+}

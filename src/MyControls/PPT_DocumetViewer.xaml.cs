@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.Printing;
+using System.Windows.Xps.Packaging;
+using MbmApi;
+using Microsoft.Office.Interop.PowerPoint;
+using Microsoft.Office.Core;
+using System.Windows.Xps.Serialization;
+
+
+
+namespace Elrivik.MyControls
+{
+    public partial class PPT_DocumetViewer : UserControl
+    {
+        private _Application ppApp;
+
+        private string FileName;
+
+
+        private string newXPSDocumentName;
+
+
+
+        public PPT_DocumetViewer()
+        {
+            InitializeComponent();
+            this.ppApp = new Microsoft.Office.Interop.PowerPoint.Application();
+            // Alerts are switched off so PowerPoint shows no dialogs while it is driven from code.
+            this.ppApp.DisplayAlerts = PpAlertLevel.ppAlertsNone;
+            
+        }
+
+
+        private void Video1_Loaded(object sender, RoutedEventArgs e)
+        {
+
+
+
+
+
+            String xpsFilePath = @"c:\Users\Demo\Documents\proba.xps";
+
+            XpsDocument xpsDoc = new XpsDocument(xpsFilePath, FileAccess.Read);
+
+
+
+        }
+
+        private void ConvertPptxDocToXPSDoc(string ppDocName, string xpsDocName)
+        {
+            // The flags open the file read-write, titled and without a window. The returned
+            // presentation is not kept.
+            ppApp.Presentations.Open(ppDocName, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoFalse);
+
+            // Presentations is 1-based, so index Count is the last entry. That entry is taken as
+            // the file just opened.
+            Presentation ppPres = ppApp.Presentations[ppApp.Presentations.Count];
+
+            try
+            {
+               
+
+
+              
+                {
+                    // Every slide (ppPrintAll) is exported as XPS with screen intent.
+                    ppPres.ExportAsFixedFormat(
+                   xpsDocName,
+                   PpFixedFormatType.ppFixedFormatTypeXPS,
+                   PpFixedFormatIntent.ppFixedFormatIntentScreen,
+                   MsoTriState.msoFalse,
+                   PpPrintHandoutOrder.ppPrintHandoutVerticalFirst,
+                   PpPrintOutputType.ppPrintOutputSlides,
+                   MsoTriState.msoFalse,
+                   null,
+                   PpPrintRangeType.ppPrintAll,
+                  "",
+                  false,
+                  true,
+                  true,
+                   true,
+                   false,
+                   System.Type.Missing);
+                }
+
+
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Exception: " + ex.Message);
+            }
+            finally
+            {
+                // The presentation is closed whether or not the export threw.
+                ppPres.Close();
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+
+namespace Elrivik.MyControls
+{
+    public partial class VideoControl : UserControl
+    {
+        DispatcherTimer _timer = new DispatcherTimer();
+        Storyboard FadeIn, FadeOut;
+        public VideoControl()
+        {
+            InitializeComponent();
+            FadeIn = (Storyboard)LayoutRoot.Resources["FadeIn"];
+            FadeOut = (Storyboard)LayoutRoot.Resources["FadeOut"];
+            // The slider counts milliseconds and refreshes once a second. The timer starts here,
+            // before any media opens.
+            _timer.Interval = TimeSpan.FromMilliseconds(1000);
+            _timer.Tick += new EventHandler(ticktock);
+            _timer.Start();
+        }
+        private void ticktock(object sender, EventArgs e)
+        {
+            // Setting Value raises ValueChanged, so each tick also runs SeekToMediaPosition.
+            videoslider.Value = Video1.Position.TotalMilliseconds;
+        }
+
+        private void IsPlaying(bool flag)
+        {
+            btnStop.IsEnabled = flag;
+        }
+
+        private void LayoutRoot_MouseLeave(object sender, MouseEventArgs e)
+        {
+
+        }
+
+        private void LayoutRoot_MouseEnter(object sender, MouseEventArgs e)
+        {
+
+        }
+        private void Grid_MouseEnter(object sender, MouseEventArgs e)
+        {
+            FadeOut.Stop();
+            FadeIn.Begin();
+        }
+
+        private void Grid_MouseLeave(object sender, MouseEventArgs e)
+        {
+            FadeIn.Stop();
+            FadeOut.Begin();
+        }
+
+
+        private void btnPlay_Click(object sender, RoutedEventArgs e)
+        {
+            // This compares references, so Content must always be assigned from the Play and Pause
+            // resources.
+            if (btnPlay.Content == FindResource("Play"))
+            {
+                Video1.Play();
+                btnPlay.Content = FindResource("Pause");
+            }
+            else
+            {
+                Video1.Pause();
+                btnPlay.Content = FindResource("Play");
+            }
+        }
+
+        private void btnStop_Click(object sender, RoutedEventArgs e)
+        {
+            Video1.Stop();
+            btnPlay.Content = FindResource("Play");
+        }
+
+        private void btnMoveBack_Click(object sender, RoutedEventArgs e)
+        {
+            Video1.Position -= TimeSpan.FromSeconds(10);
+        }
+
+        private void btnMoveForward_Click(object sender, RoutedEventArgs e)
+        {
+            // Update the video location to 10 seconds ahead
+            Video1.Position += TimeSpan.FromSeconds(10);
+        }
+
+        private void SeekToMediaPosition(object sender, RoutedPropertyChangedEventArgs<double> e)
+        {
+            // The cast drops fractional milliseconds: 90500.7 becomes 90500, a seek to 1:30.5.
+            int SliderValue = (int)videoslider.Value;
+
+            // Overloaded constructor takes the arguments days, hours, minutes, seconds, miniseconds.
+            // Create a TimeSpan with miliseconds equal to the slider value.
+            TimeSpan ts = new TimeSpan(0, 0, 0, 0, SliderValue);
+            Video1.Position = ts;
+        }
+
+        private void Element_MediaOpened(object sender, RoutedEventArgs e)
+        {
+            // NaturalDuration.TimeSpan throws when the media reports no time span.
+            videoslider.Maximum = Video1.NaturalDuration.TimeSpan.TotalMilliseconds;
+        }
+
+        private void Element_MediaEnded(object sender, RoutedEventArgs e)
+        {
+            // The button reverts so the next click plays again.
+            Video1.Stop();
+            btnPlay.Content = FindResource("Play");
+
+        }
+
+
+        
+    }
+}

@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using System.Windows.Controls.Primitives;
+using Elrivik.MyControls;
+using Elrivik.MyCode;
+using Elrivik.Models;
+using Elrivik.Pages;
+
+
+namespace Elrivik.PageTemplates
+{
+    /// <summary>
+    /// Interaction logic for UC_MMPage_3_M.xaml
+    /// </summary>
+    public partial class UC_MMPage_3_M : UserControl
+    {
+        public UC_MMPage_3_M()
+        {
+            // MMControl1 stays null until this builds the XAML tree, so it must run first.
+            this.InitializeComponent();
+            this.Loaded += new RoutedEventHandler(UC_MMPage_3_Loaded);
+        }
+        /// <summary>
+        /// Loaded fires again each time the page re-enters the visual tree.
+        /// </summary>
+        private void UC_MMPage_3_Loaded(object sender, RoutedEventArgs e)
+        {
+        }
+
+    }
+}

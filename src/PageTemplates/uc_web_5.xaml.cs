@@ -1,0 +1,18 @@
+using System.Windows;
+
+namespace Elrivik.PageTemplates
+{
+    public partial class UC_Web_5
+    {
+        public UC_Web_5 ()
+        {
+            // Builds Video1 and the three keyed XamlDataProvider resources before any lookup.
+            InitializeComponent ();
+            Loaded += UC_Video_2_Loaded;
+        }
+
+        private void UC_Video_2_Loaded ( object sender , RoutedEventArgs e )
+        {
+        }
+    }
+}
