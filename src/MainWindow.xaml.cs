@@ -14,7 +14,6 @@ using System.Windows.Xps.Packaging;
 using System.Globalization;
 using Elrivik.Model;
 using Elrivik.View;
-using Elrivik.Utils;
 using Elrivik.ViewModel;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;

@@ -1,4 +1,4 @@
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using Elrivik.Model;
 using Elrivik.Properties;
 using Elrivik.Resources;

@@ -3,9 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
 using Elrivik.MyControls;
-using Elrivik.MyCode;
-using Elrivik.Models;
-using Elrivik.Pages;
 
 
 namespace Elrivik.PageTemplates

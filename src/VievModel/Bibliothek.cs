@@ -10,7 +10,7 @@ using Elrivik.Model;
 using Elrivik.View;
 using Elrivik.ViewModel;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 using System.Xml.Serialization;
 using System.Windows.Input;

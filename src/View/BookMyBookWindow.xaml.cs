@@ -115,7 +115,7 @@ namespace Elrivik.View
                     if (ext == ".mbkx") //UZMI INFO IZ OTVORENIH
                     {
                         //STREAMOVI
-                        using (ZipFile zipFile = ZipFile.Read(fileName, Encoding.UTF8))
+                        using (ZipFile zipFile = ZipFile.Read(fileName, new ReadOptions { Encoding = Encoding.UTF8 }))
                         {
                             using (var stream1 = new MemoryStream())
                             {

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Elrivik.Resources;
 using Microsoft.Win32;
 using System.IO;
-using Elrivik.Classes;
 
 namespace Elrivik.View
 {

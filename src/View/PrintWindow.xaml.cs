@@ -1,7 +1,6 @@
 using Telerik.Windows.Documents.Model;
 using Telerik.Windows.Documents.Proofing;
 using System.Windows;
-using Elrivik.Classes;
 using Elrivik.Resources;
 using System;
 using Telerik.Windows.Controls;

@@ -9,7 +9,6 @@ using Telerik.Windows.Controls.RichTextBoxUI;
 using Elrivik.Model;
 using Elrivik.Commands;
 using MbmApi;
-using Elrivik.Extras;
 using Telerik.Windows.Documents.Model;
 using Telerik.Windows.Documents;
 

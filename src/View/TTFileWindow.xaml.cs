@@ -9,8 +9,6 @@ using Telerik.Windows.Documents.Model;
 using Telerik.Windows.Documents.FormatProviders.Xaml;
 using Telerik.Windows.Documents.FormatProviders.Html;
 using Telerik.Windows.Controls.RichTextBoxUI;
-using Elrivik.ExtendedControl;
-using Elrivik.Services.LocalClasses;
 using Elrivik.Resources;
 
 namespace Elrivik.View

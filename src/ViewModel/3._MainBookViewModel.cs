@@ -176,7 +176,7 @@ namespace Elrivik.ViewModel
         {
             // The command is created on first access and cached, so every binding gets the same
             // instance.
-            get { return _openBookFromDisk ?? (_openBookFromDisk = new GalaSoft.MvvmLight.Command.RelayCommand(() => OpenBookFromDisk())); }
+            get { return _openBookFromDisk ?? (_openBookFromDisk = new GalaSoft.MvvmLight.CommandWpf.RelayCommand(() => OpenBookFromDisk())); }
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Windows.Input;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using System.ComponentModel;
 using Elrivik.PageTemplates;
 using System.Collections.ObjectModel;
@@ -12,7 +12,6 @@ using Microsoft.Win32;
 using System.IO;
 using System.IO.Compression;
 using MbmApi;
-using Elrivik.Standard;
 using Elrivik.Model;
 using System.Xml;
 using Elrivik.View;
@@ -462,7 +461,7 @@ namespace Elrivik.ViewModel
                             {
                                 continue;
                             }
-                            entry.ExtractWithPassword(folderName, "C123M456");
+                            entry.ExtractWithPassword(folderName, "ZIP_PASSWORD_PLACEHOLDER");
                         }
                     }
                     // The archive is expected to hold index.mbk at its root; if it doesn't,

@@ -17,16 +17,8 @@ using DeployLX.Licensing.v4;
 
 namespace Elrivik.ViewModel
 {
-    [DataObject]
-    public class MainBookViewModel : ViewModelBase
+    public partial class MainBookViewModel : ViewModelBase
     {
-
-        public bool Jestedeveloper { get; set; }
-        public string MyId { get; set; }
-        public bool MozeEditor { get; set; }
-
-        public BookViewModel Book { get; set; }
-
 
 
         #region ValidateBook
@@ -45,7 +37,7 @@ namespace Elrivik.ViewModel
 
             if (extension == ".mbkx")
             {
-                using (ZipFile zip = ZipFile.Read(FileName, Encoding.UTF8))
+                using (ZipFile zip = ZipFile.Read(FileName, new ReadOptions { Encoding = Encoding.UTF8 }))
                 {
                     using (MemoryStream memory = new MemoryStream())
                     {
@@ -53,7 +45,7 @@ namespace Elrivik.ViewModel
                         {
                             if (file.FileName == "index.mbk")
                             {
-                                file.ExtractWithPassword(memory, "C123M456");
+                                file.ExtractWithPassword(memory, "ZIP_PASSWORD_PLACEHOLDER");
                                 break;
                             }
                         }

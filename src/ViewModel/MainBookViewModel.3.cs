@@ -5,11 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Elrivik.Helper;
 using Elrivik.Model;
-using ElrivikBook.Model;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using Elrivik.View;
 
 namespace Elrivik.ViewModel

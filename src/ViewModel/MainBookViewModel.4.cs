@@ -7,12 +7,10 @@ using Elrivik.PageTemplates;
 using System.Printing;
 using System.Windows.Interop;
 using Awesomium.Core;
-using Elrivik.Pages;
 using GalaSoft.MvvmLight;
 
 namespace Elrivik.ViewModel
 {
-	[DataObject]	
 	public partial class MainBookViewModel : ViewModelBase
 	{
 		#region Methods

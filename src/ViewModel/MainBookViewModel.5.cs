@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using System.Windows.Media;
 using System.Windows.Input;
 using System.IO;

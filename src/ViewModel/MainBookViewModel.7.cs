@@ -9,7 +9,7 @@ using Elrivik.Model;
 using Elrivik.PageTemplates;
 using Elrivik.Resources;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 using MbmApi;
 

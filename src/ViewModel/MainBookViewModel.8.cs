@@ -9,7 +9,7 @@ using Elrivik.PageTemplates;
 using Elrivik.View;
 
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Documents.FormatProviders.Xaml;

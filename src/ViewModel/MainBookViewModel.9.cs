@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Xml;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using Telerik.Windows.Controls;
 using Awesomium.Windows.Controls;
 using Elrivik.Model;

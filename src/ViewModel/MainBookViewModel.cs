@@ -11,7 +11,7 @@ using Elrivik.Model;
 using Elrivik.Resources;
 using Elrivik.ViewModel;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Win32;
 

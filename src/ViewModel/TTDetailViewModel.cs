@@ -6,7 +6,7 @@ using System.Windows.Data;
 using System.Windows.Input;
 using Elrivik.Model;
 using GalaSoft.MvvmLight;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
 
 namespace Elrivik.ViewModel

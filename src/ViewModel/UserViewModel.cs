@@ -8,7 +8,7 @@ using GalaSoft.MvvmLight;
 using System.Windows.Data;
 using System.Windows.Resources;
 using System.Xml.Serialization;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using Elrivik.Model;
 using Elrivik.View;
 using System.Windows;

@@ -1,0 +1,84 @@
+using System.Windows;
+using System.Windows.Controls;
+using Elrivik.View;
+using Elrivik.ViewModel;
+using GalaSoft.MvvmLight.Messaging;
+
+namespace Elrivik
+{
+    /// <summary>
+    /// Holds the program's views and shows one at a time. The book view (with its own
+    /// MainBookViewModel) is built by InitializeComponent, so it exists before MainWindow hands
+    /// over a book path; the other views are created on first use and kept.
+    /// </summary>
+    public partial class MainGridControl : UserControl
+    {
+        private LibraryView libraryView;
+        private StackPanel startView;
+        private OnlineLectures onlineView;
+
+        public MainGridControl()
+        {
+            InitializeComponent();
+            // Receives the broadcast strings and those sent with MainGridControl as target type.
+            Messenger.Default.Register<string>(this, MessageReceived);
+        }
+
+        private void MessageReceived(string message)
+        {
+            MainBookViewModel viewmodel = bookView.DataContext as MainBookViewModel;
+            switch (message)
+            {
+                case "GoToBook":
+                    ShowBook();
+                    break;
+                case "GoToAddEdit":
+                    ShowBook();
+                    viewmodel.NewBookCommand.Execute(null);
+                    break;
+                case "GoToAddEdit_edit":
+                    ShowBook();
+                    viewmodel.SetModeEditorCommand.Execute(null);
+                    break;
+                case "GoToPlayer":
+                    ShowBook();
+                    viewmodel.SetModePlayerCommand.Execute(null);
+                    break;
+                case "GoToMyLectures":
+                    if (libraryView == null)
+                        libraryView = new LibraryView();
+                    ShowOther(libraryView);
+                    break;
+                case "GoToHome":
+                    if (startView == null)
+                    {
+                        startView = new StackPanel();
+                        startView.Children.Add(new HomeView());
+                        startView.Children.Add(new AboutView());
+                    }
+                    ShowOther(startView);
+                    break;
+                case "GoToOnline":
+                    if (onlineView == null)
+                        onlineView = new OnlineLectures();
+                    ShowOther(onlineView);
+                    break;
+            }
+        }
+
+        private void ShowBook()
+        {
+            // The book view stays in the tree (only hidden), so it keeps its state between views.
+            otherView.Visibility = Visibility.Collapsed;
+            otherView.Content = null;
+            bookView.Visibility = Visibility.Visible;
+        }
+
+        private void ShowOther(UIElement view)
+        {
+            bookView.Visibility = Visibility.Collapsed;
+            otherView.Content = view;
+            otherView.Visibility = Visibility.Visible;
+        }
+    }
+}
