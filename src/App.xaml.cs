@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows;
 
 namespace Elrivik
@@ -19,7 +18,7 @@ namespace Elrivik
         private void App_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
         {
             // Process unhandled exception
-            MessageBox.Show(e.ToString(), "Unhandled Exception - Application Closing",
+            MessageBox.Show(e.Exception.ToString(), "Unhandled Exception - Application Closing",
                 MessageBoxButton.OK, MessageBoxImage.Warning);
             // Marking the exception handled stops WPF from ending the process after the message
             // box.

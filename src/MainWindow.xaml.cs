@@ -1,33 +1,16 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Text;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Input;
-using System.Threading;
 using System.Diagnostics;
 using System.Reflection;
 using System.IO;
-using System.Windows.Resources;
-using System.Windows.Xps.Packaging;
-using System.Globalization;
 using Elrivik.Model;
 using Elrivik.View;
 using Elrivik.ViewModel;
-using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 using Elrivik.Resources;
-using Telerik.Windows.Controls.RadRichTextBoxUI;
-using Telerik.Windows.Documents.FormatProviders.Html;
-using Telerik.Windows.Documents.FormatProviders.Xaml;
-using Telerik.Windows.Documents.FormatProviders.Txt;
-using Telerik.Windows.Controls.FixedDocumentViewersUI;
-using Telerik.Windows.Controls.FixedDocumentViewers;
 using System.ComponentModel;
 using MbmApi;
-using Telerik.Windows.Controls;
-using GalaSoft.MvvmLight.Command;
 using DeployLX.Licensing.v4;
 
 
@@ -53,8 +36,9 @@ namespace Elrivik
 
             InitializeComponent();
 
-            // View models are released when the window starts closing.
-            this.Closing += (s, e) => ViewModelLocator.Cleanup();
+            // View models are released once the window has closed, so a close that the closing
+            // prompt cancels keeps them.
+            this.Closed += (s, e) => ViewModelLocator.Cleanup();
             // Every string sent through the default messenger without a target type reaches
             // OpenWindow, including the navigation strings sent by the toolbar buttons. Strings it
             // does not recognise are ignored.
@@ -331,6 +315,9 @@ namespace Elrivik
             }
             else if (message == "Call AboutWindow")
             { 
+                AboutProgramWindow win = new AboutProgramWindow();
+                win.Owner = this;
+                win.ShowDialog();
             }
             else if (message == "true")
             {
@@ -416,6 +403,21 @@ namespace Elrivik
         {
             // Only MainGridControl recipients receive this navigation message.
             Messenger.Default.Send<string, MainGridControl>("GoToBook");
+        }
+
+        private void btnMyLectures_Click(object sender, RoutedEventArgs e)
+        {
+            Messenger.Default.Send<string, MainGridControl>("GoToMyLectures");
+        }
+
+        private void btnHome_Click(object sender, RoutedEventArgs e)
+        {
+            Messenger.Default.Send<string, MainGridControl>("GoToHome");
+        }
+
+        private void btnOnlineLectures_Click(object sender, RoutedEventArgs e)
+        {
+            Messenger.Default.Send<string, MainGridControl>("GoToOnline");
         }
 
         private void image1_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using System.Xml.Serialization;
 using System.ComponentModel;
 
 namespace Elrivik.Model

@@ -112,13 +112,13 @@ namespace Elrivik.Model
         public int ActionId
         {
             get { return _actionId; }
-            set { _actionId = value; NotifyPropertyChanged("ActionTypes"); }
+            set { _actionId = value; NotifyPropertyChanged("ActionId"); }
         }
 
         public string Name
         {
             get { return _name; }
-            set { _name = value; NotifyPropertyChanged("ActionTypes"); }
+            set { _name = value; NotifyPropertyChanged("Name"); }
         }
 
 

@@ -1,3 +1,4 @@
+using Elrivik.PageTemplates;
 using Elrivik.View;
 using System.Windows;
 using System.Windows.Controls;
@@ -47,6 +48,11 @@ namespace Elrivik.MyControls
 
         private void imgPublisherLogo_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
+            // The template names each slot after its page property ("Image1" ...), which is the
+            // parameter the page's image commands expect.
+            TemplateBookPage page = DataContext as TemplateBookPage;
+            if (page != null)
+                page.ShowImageCommand.Execute(Name);
         }
 
         #endregion

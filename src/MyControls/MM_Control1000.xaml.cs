@@ -34,7 +34,10 @@ namespace Elrivik.MyControls
 
         private void velikaslika_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-
+            // Clicking the picture runs the button's action (PlayCommand of the page).
+            PageTemplates.TemplateBookPage page = DataContext as PageTemplates.TemplateBookPage;
+            if (page != null)
+                page.PlayCommand.Execute("MMControl1");
         }
 
         private void Grid_MouseEnter(object sender, MouseEventArgs e)

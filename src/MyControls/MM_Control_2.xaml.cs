@@ -3,14 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using Telerik.Windows.Pdf.FileFormat.Document;
-using Telerik.Windows.Documents.FormatProviders.Pdf;
-using Telerik.Windows.Documents.FormatProviders.Txt;
-using Telerik.Windows.Documents.FormatProviders;
-using Telerik.Windows.Documents.FormatProviders.Html;
-using System.Windows.Markup;
-using Telerik.Windows.Documents.FormatProviders.OpenXml.Docx;
-using Telerik.Windows.Documents.FormatProviders.Xaml;
 
 
 namespace Elrivik.MyControls
@@ -43,7 +35,10 @@ namespace Elrivik.MyControls
         
         private void velikaslika_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-
+            // Clicking the picture runs the button's action (PlayCommand of the page).
+            PageTemplates.TemplateBookPage page = DataContext as PageTemplates.TemplateBookPage;
+            if (page != null)
+                page.PlayCommand.Execute("MMControl2");
         }
 
     }

@@ -4,11 +4,7 @@ namespace Elrivik.MyControls
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
-using System.Xaml;
     using Telerik.Windows.Controls;
-    using Telerik.Windows.Controls.RichTextBoxUI;
-    using Telerik.Windows.Documents.FormatProviders.Xaml;
-using Telerik.Windows.Documents.FormatProviders.Html;
     using Telerik.Windows.Documents.Model;
 using Elrivik.Resources;
 

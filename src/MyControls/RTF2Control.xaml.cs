@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using Telerik.Windows.Documents.DocumentStructure;
-using Telerik.Windows.Controls.RichTextBoxUI;
 
 namespace Elrivik.MyControls
 {

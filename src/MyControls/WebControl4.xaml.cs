@@ -4,8 +4,6 @@ namespace Elrivik.MyControls
     using System.Diagnostics;
     using System.Windows;
     using System.Windows.Controls;
-using Awesomium;
-using Awesomium.Windows;
 using Awesomium.Core;
     using System.Windows.Threading;
 using Elrivik.Resources;

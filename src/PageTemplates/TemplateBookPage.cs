@@ -1423,7 +1423,7 @@ namespace Elrivik.PageTemplates
                 }
                 if (option == "Web2")
                 {
-                    WebWindow link = new WebWindow(Prevod.Web_Naslov, Prevod.Web_Poruka);
+                    WebWindow2 link = new WebWindow2(Prevod.Web_Naslov, Prevod.Web_Poruka);
                     link.DataContext = this;
                     link.Owner = App.Current.MainWindow;
                     bool? result = link.ShowDialog();

@@ -11,7 +11,6 @@ using Elrivik.ViewModel;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Win32;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.RichTextBoxUI;
 
 namespace Elrivik.PageTemplates
 {
@@ -121,9 +120,9 @@ namespace Elrivik.PageTemplates
             try
             {
                 // An empty string, not null, means no file. The dirty message is sent only if this
-                // assignment succeeds, and reaches BookViewModel recipients only.
+                // assignment succeeds, and reaches MainBookViewModel recipients only.
                 ttFile.FilePath = "";
-                Messenger.Default.Send<string, BookViewModel>("SetIsDirtyTrue");
+                Messenger.Default.Send<string, MainBookViewModel>("SetIsBookDirty");
             }
             catch (Exception) { new ErrorWindow(Prevod.Greska, Prevod.Greska_NeMoguDaObrisemFajl) { Owner = App.Current.MainWindow }.ShowDialog(); }
         }

@@ -9,7 +9,7 @@ namespace Elrivik.PageTemplates
     public partial class UC_Video_1 : UserControl
     {
         /// <summary>
-        /// Builds the page: a single VideoControl1 filling the grid. The Loaded handler does
+        /// Builds the page: the Rtf1 text above a VideoControl1. The Loaded handler does
         /// nothing.
         /// </summary>
         public UC_Video_1()

@@ -10,7 +10,7 @@ namespace Elrivik.PageTemplates
     {
 
         /// <summary>
-        /// Builds the page: video in the top row and image viewer below, with rows of equal height.
+        /// Builds the page: video, image viewer and Rtf1 text in rows of equal height.
         /// </summary>
         public UC_Video_2()
         {

@@ -16,7 +16,6 @@ using System.Xml.Serialization;
 using System.Windows.Input;
 using Elrivik.Resources;
 using System.Xml.Linq;
-using System.ComponentModel.Design;
 
 namespace Elrivik.VievModel
 {
@@ -275,7 +274,7 @@ namespace Elrivik.VievModel
             try
             {
                 BookRegistar br = new BookRegistar();
-                BookRegistarWindow br1 = new BookRegistarWindow(Prevod.BookReg_Naslov_New, Prevod.BookReg_Poruka_New);
+                BookLibraryWindow br1 = new BookLibraryWindow(Prevod.BookReg_Naslov_New, Prevod.BookReg_Poruka_New);
                 br1.DataContext = br;
                 br1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 br1.Owner = Application.Current.MainWindow;
@@ -364,7 +363,7 @@ namespace Elrivik.VievModel
                 string name = SelectedRegistar.Name;
                 string description = SelectedRegistar.Description;
                 BookRegistar br = SelectedRegistar;
-                BookRegistarWindow br1 = new BookRegistarWindow(Prevod.BookReg_Naslov_Edit, Prevod.BookReg_Poruka_Edit);
+                BookLibraryWindow br1 = new BookLibraryWindow(Prevod.BookReg_Naslov_Edit, Prevod.BookReg_Poruka_Edit);
                 br1.DataContext = br;
                 br1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 br1.Owner = Application.Current.MainWindow;

@@ -17,14 +17,11 @@ namespace Elrivik.View
     using Elrivik.PageTemplates;
     using Elrivik.ViewModel;
     using Telerik.Windows.Controls;
-    using Telerik.Windows.Controls.ImageEditor;
-    using Telerik.Windows.Controls.RibbonView;
     using Telerik.Windows.Documents;
     using Telerik.Windows.Documents.FormatProviders.Xaml;
     using Telerik.Windows.Documents.Model;
     using Telerik.Windows.Documents.Layout;
     using GalaSoft.MvvmLight.Messaging;
-    using Telerik.Windows.Documents.Model.Lists;
     using ContextMenu = Telerik.Windows.Controls.RichTextBoxUI.ContextMenu;
 
     public partial class AddEditBook
@@ -82,9 +79,8 @@ namespace Elrivik.View
             e.Document.ParagraphDefaultSpacingBefore = 0;
             e.Document.ParagraphDefaultSpacingAfter = 0;
             e.Document.LineSpacing = 1;
-            // Passing MainBookViewModel as the target type means only recipients of that type get
-            // the message. It is sent after every load into the footer editor, not after typing.
-            Messenger.Default.Send<string, ViewModel.MainBookViewModel>("SetIsBookNotDirty");
+            // A load only shows the selected page's footer, so the book's unsaved state is left
+            // as it is; typing marks it through headerfooter_DocumentContentChanged.
         }
         void XamlDataProvider_SetupDocument(object sender, Telerik.Windows.Documents.FormatProviders.SetupDocumentEventArgs e)
         {
@@ -92,7 +88,6 @@ namespace Elrivik.View
             e.Document.ParagraphDefaultSpacingAfter = 0;
             e.Document.LineSpacing = 1;
             // Same as the footer provider, for loads into the header editor.
-            Messenger.Default.Send<string, ViewModel.MainBookViewModel>("SetIsBookNotDirty");
         }
 
         private void MessageReceived(string message)
@@ -252,9 +247,10 @@ namespace Elrivik.View
                 bool? result = dialogResult.ShowDialog();
                 if (result.GetValueOrDefault() && result != null)
                 {
-                    // The page itself is rendered, so it must be a FrameworkElement with a current
-                    // layout size.
-                    SaveUsingEncoder(dialogResult.FileName, page, new PngBitmapEncoder());
+                    // The page object has no visual of its own, so the page control that the book
+                    // shows for it is rendered; it must have a current layout size.
+                    RadBookItem bookitem = this.knjiga.ItemContainerGenerator.ContainerFromItem(page) as RadBookItem;
+                    SaveUsingEncoder(dialogResult.FileName, bookitem.ChildrenOfType<System.Windows.Controls.UserControl>().FirstOrDefault(), new PngBitmapEncoder());
                 }
             }
             catch (Exception ex)
@@ -345,6 +341,28 @@ namespace Elrivik.View
         {
             // Only switches to the first tab; no new book is created here.
             this.tabmain.SelectedIndex = 0;
+        }
+
+        private void GoToBook_Click(object sender, RoutedEventArgs e)
+        {
+            // Editor and player both work on the second tab, which holds the book.
+            this.tabmain.SelectedIndex = 1;
+        }
+
+        private void btngotopage_Click(object sender, RoutedEventArgs e)
+        {
+            GoToPageWindow win = new GoToPageWindow("Gehe zu Seite", string.Empty);
+            win.Owner = App.Current.MainWindow;
+            if (win.ShowDialog() == true)
+            {
+                // MessageReceived selects the page, as for a page link.
+                Messenger.Default.Send<string, AddEditBook>("Goto" + win.GoToPage);
+            }
+        }
+
+        private void headerfooter_DocumentContentChanged(object sender, EventArgs e)
+        {
+            Messenger.Default.Send<string, ViewModel.MainBookViewModel>("SetIsBookDirty");
         }
 
         private void btnonepagemode_Click(object sender, RoutedEventArgs e)
@@ -493,10 +511,13 @@ namespace Elrivik.View
                 var broj = viewmodel.Book.Pages.Count - 1;
                 RadBookItem item = this.knjiga.ItemContainerGenerator.ContainerFromIndex(broj) as RadBookItem;
                 knjiga.Add(item);
-                // pages ends up in reverse book order, with the last page first.
                 pages.Add(viewmodel.Book.Pages[broj]);
                 viewmodel.Book.Pages.RemoveAt(broj);
             }
+            // Both lists were filled last page first; turned round, the pages are printed and
+            // put back in book order.
+            knjiga.Reverse();
+            pages.Reverse();
 
             // We will write all Visuals to the same queue
             XpsDocumentWriter xpsdocx = PrintQueue.CreateXpsDocumentWriter(printQueue);
@@ -525,10 +546,6 @@ namespace Elrivik.View
                 // writer, skips RestoreBook and leaves Book.Pages empty.
                 MessageBox.Show(ex.ToString());
             }
-            
-            // This reverses only the list of visuals, after they have been written. The page list
-            // passed to RestoreBook keeps its order.
-            knjiga.Reverse();
             
             // RestoreBook appends the pages in the order of this list.
             RestoreBook(pages);
@@ -580,23 +597,16 @@ namespace Elrivik.View
             int selectedindex = this.pagelistbox.SelectedIndex;
             if (selectedindex > -1)
             {
-                // Builds a second RadBook from the containers of the visible book, then looks up
-                // the selected page in it. Nothing here catches exceptions, so a missing container
-                // or grid ends in an unhandled error.
-                RadBook printbook = new RadBook();
-                foreach (var item in knjiga.Items)
-                {
-                    RadBookItem bookitem = this.knjiga.ItemContainerGenerator.ContainerFromItem(item) as RadBookItem;
-                    printbook.Items.Add(bookitem);
-                }
+                // The selected page is taken from the book on screen. Nothing here catches
+                // exceptions, so a missing container ends in an unhandled error.
                 System.Windows.Controls.PrintDialog printDialog = new System.Windows.Controls.PrintDialog();
                 var quiee = printDialog.PrintQueue;
                 if (printDialog.ShowDialog() == true)
                 {
-                    RadBookItem brdknjigaitem = printbook.ItemContainerGenerator.ContainerFromIndex(selectedindex) as RadBookItem;
-                    // The first Grid under the page container is what gets printed, at its
+                    RadBookItem brdknjigaitem = this.knjiga.ItemContainerGenerator.ContainerFromIndex(selectedindex) as RadBookItem;
+                    // The page control under the page container is what gets printed, at its
                     // on-screen size and without scaling.
-                    System.Windows.Controls.Grid grdItemsControl = brdknjigaitem.ChildrenOfType<System.Windows.Controls.Grid>().FirstOrDefault();
+                    System.Windows.Controls.UserControl grdItemsControl = brdknjigaitem.ChildrenOfType<System.Windows.Controls.UserControl>().FirstOrDefault();
                     printDialog.PrintVisual(grdItemsControl as Visual, "Book page Printing.");
                 }
             }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
@@ -59,6 +60,8 @@ namespace Elrivik.View
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
+            // The chosen page number is kept for the caller.
+            GoToPage = Convert.ToInt32(numUpDown.Value).ToString();
             // Setting DialogResult closes the window and makes ShowDialog return true. It throws
             // if the window was opened with Show.
             DialogResult = true;

@@ -4,7 +4,6 @@ using System.Windows;
 using Elrivik.Resources;
 using System;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Documents.FormatProviders.Txt;
 using System.IO;
 using System.Text;
 using System.Xml;

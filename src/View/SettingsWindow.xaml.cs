@@ -5,12 +5,9 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.IO;
 using Microsoft.Win32;
-using Telerik.Windows.Controls.RichTextBoxUI;
 using Elrivik.Model;
 using Elrivik.Commands;
-using MbmApi;
 using Telerik.Windows.Documents.Model;
-using Telerik.Windows.Documents;
 
 namespace Elrivik.View
 {
@@ -164,7 +161,7 @@ namespace Elrivik.View
           imagefiletextbox.Text = string.Empty;
           RadDocument novidoc = new RadDocument();
           this.richTextBox1.Document = novidoc;
-          this.richTextBox2.Document = novidoc;
+          this.richTextBox2.Document = new RadDocument();
       }
 
       private void comboAction_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -1,4 +1,3 @@
-using Elrivik.View;
 using System;
 using System.Windows;
 

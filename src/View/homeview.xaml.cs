@@ -1,5 +1,4 @@
 using System.Windows;
-using System.Windows.Controls;
 using DeployLX.Licensing.v4;
 
 namespace Elrivik.View

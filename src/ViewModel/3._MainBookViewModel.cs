@@ -69,6 +69,7 @@ namespace Elrivik.ViewModel
                         xmlWriter.WriteElementString("IsHeaderVisible", SelectedPage.IsHeaderVisible.ToString());
                         xmlWriter.WriteElementString("IsFooterVisible", SelectedPage.IsFooterVisible.ToString());
                         xmlWriter.WriteElementString("IsHardPage", SelectedPage.IsHardPage.ToString());
+                        xmlWriter.WriteElementString("PageColor", SelectedPage.PageColor.ToString());
                         xmlWriter.WriteElementString("Type", SelectedPage.PageType);
 
                         xmlWriter.WriteElementString("Header", SelectedPage.HeaderText);
@@ -89,14 +90,23 @@ namespace Elrivik.ViewModel
 
 
                         xmlWriter.WriteElementString("Image1", SelectedPage.Image1);
+                        xmlWriter.WriteElementString("ImageText1", SelectedPage.ImageText1);
                         xmlWriter.WriteElementString("Image2", SelectedPage.Image2);
+                        xmlWriter.WriteElementString("ImageText2", SelectedPage.ImageText2);
                         xmlWriter.WriteElementString("Image3", SelectedPage.Image3);
+                        xmlWriter.WriteElementString("ImageText3", SelectedPage.ImageText3);
                         xmlWriter.WriteElementString("Image4", SelectedPage.Image4);
+                        xmlWriter.WriteElementString("ImageText4", SelectedPage.ImageText4);
                         xmlWriter.WriteElementString("Image5", SelectedPage.Image5);
+                        xmlWriter.WriteElementString("ImageText5", SelectedPage.ImageText5);
                         xmlWriter.WriteElementString("Image6", SelectedPage.Image6);
+                        xmlWriter.WriteElementString("ImageText6", SelectedPage.ImageText6);
                         xmlWriter.WriteElementString("Image7", SelectedPage.Image7);
+                        xmlWriter.WriteElementString("ImageText7", SelectedPage.ImageText7);
                         xmlWriter.WriteElementString("Image8", SelectedPage.Image8);
+                        xmlWriter.WriteElementString("ImageText8", SelectedPage.ImageText8);
                         xmlWriter.WriteElementString("Image9", SelectedPage.Image9);
+                        xmlWriter.WriteElementString("ImageText9", SelectedPage.ImageText9);
 
                         xmlWriter.WriteStartElement("MMControl1");
                         // Only the action's ActionId is stored, not the action object, so the

@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
 using System.IO;
-using System.IO.Compression;
 using MbmApi;
 using Elrivik.Model;
 using System.Xml;

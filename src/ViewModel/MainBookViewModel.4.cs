@@ -585,7 +585,6 @@ namespace Elrivik.ViewModel
 				page.PageColor = Book.DefaultPageColor;
 				page.PageType = "PIC3_2";
 				page.PageName = "Bilder - 3/2";
-				page.PageName = Elrivik.Resources.Prevod.BookTab1_Templates_PIC3_3_ToolTip;
 				if (this.UseHeaderForNewPage) { page.HeaderText = this.HeaderText; }
 				if (this.UseFooterForNewPage) { page.FooterText = this.FooterText; }
 				UbaciStranu (page);

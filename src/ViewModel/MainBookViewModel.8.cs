@@ -378,6 +378,12 @@ namespace Elrivik.ViewModel
                     CreateBookXml(dialog.FileName);
                     DocumentName = dialog.FileName;
                     Application.Current.MainWindow.Title = Path.GetFileName(dialog.FileName) + " - " + "MyBookMachine";
+                    // The book has just been written, so its flags are cleared as Save does.
+                    foreach (TemplateBookPage tbp in Book.Pages)
+                    {
+                        tbp.IsPageDirty = false;
+                    }
+                    IsDirty = false;
                 }
             }
             catch (Exception ex)

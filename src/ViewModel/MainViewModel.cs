@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using GalaSoft.MvvmLight;
@@ -7,7 +6,6 @@ using GalaSoft.MvvmLight.Messaging;
 
 using System.Windows;
 using System.Reflection;
-using DeployLX.Licensing.v4;
 using Elrivik.Properties;
 
 namespace Elrivik.ViewModel
@@ -328,7 +326,6 @@ namespace Elrivik.ViewModel
         }
         private void OnClosing(CancelEventArgs e)
         {
-            Messenger.Default.Register<string>(this, MessageProc);
             Messenger.Default.Send<string, MainBookViewModel>("Exit");
             if (isDataDirty)
             {

@@ -1,5 +1,3 @@
-using GalaSoft.MvvmLight.Messaging;
-
 namespace Elrivik.ViewModel {
     /// <summary>
     /// This class contains static references to all the view models in the

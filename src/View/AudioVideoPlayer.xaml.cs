@@ -6,11 +6,11 @@ using System.Windows.Media.Animation;
 
 namespace Elrivik.View
 {
-    public partial class MMWindow : Window
+    public partial class AudioVideoPlayer : Window
     {
         private Storyboard FadeIn;
         private Storyboard FadeOut;
-        public MMWindow()
+        public AudioVideoPlayer()
         {
             this.InitializeComponent();
              // The storyboards are defined in LayoutRoot's resources, not the window's, so they

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Printing;
 using System.Windows.Xps.Packaging;
-using MbmApi;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
 using System.Windows.Xps.Serialization;
@@ -14,40 +13,60 @@ using System.Windows.Xps.Serialization;
 
 namespace Elrivik.MyControls
 {
-    public partial class PPT_DocumetViewer : UserControl
+    public partial class PPTControl : UserControl
     {
         private _Application ppApp;
 
-        private string FileName;
+        /// <summary>
+        /// The presentation to show (the page's Text1).
+        /// </summary>
+        public static readonly DependencyProperty FileNameProperty =
+           DependencyProperty.Register("FileName",
+           typeof(string),
+           typeof(PPTControl));
+
+        public string FileName { get { return (string)GetValue(FileNameProperty); } set { SetValue(FileNameProperty, value); } }
 
 
         private string newXPSDocumentName;
 
 
 
-        public PPT_DocumetViewer()
+        public PPTControl()
         {
             InitializeComponent();
             this.ppApp = new Microsoft.Office.Interop.PowerPoint.Application();
             // Alerts are switched off so PowerPoint shows no dialogs while it is driven from code.
             this.ppApp.DisplayAlerts = PpAlertLevel.ppAlertsNone;
-            
+            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<string>(this, MessageReceived);
+            this.Loaded += Video1_Loaded;
+        }
+
+        private void MessageReceived(string message)
+        {
+            if (message == "UcitajPPT")
+            {
+                Video1_Loaded(this, null);
+            }
         }
 
 
+        /// <summary>
+        /// Converts FileName to an XPS file in the temp folder and shows it. Without PowerPoint
+        /// opening the presentation throws.
+        /// </summary>
         private void Video1_Loaded(object sender, RoutedEventArgs e)
         {
+            if (string.IsNullOrEmpty(FileName))
+                return;
 
+            newXPSDocumentName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString() + ".xps");
+            ConvertPptxDocToXPSDoc(FileName, newXPSDocumentName);
 
-
-
-
-            String xpsFilePath = @"c:\Users\Demo\Documents\proba.xps";
+            String xpsFilePath = newXPSDocumentName;
 
             XpsDocument xpsDoc = new XpsDocument(xpsFilePath, FileAccess.Read);
-
-
-
+            viewer.Document = xpsDoc.GetFixedDocumentSequence();
         }
 
         private void ConvertPptxDocToXPSDoc(string ppDocName, string xpsDocName)

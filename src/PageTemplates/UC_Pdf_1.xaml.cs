@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
-using Telerik.Windows.Controls;
-using Telerik.Windows.Documents.Fixed.UI;
 using Telerik.Windows.Controls.FixedDocumentViewersUI.Dialogs;
 using Telerik.Windows.Documents.Fixed.UI.Extensibility;
 using Telerik.Windows.Documents.Fixed.FormatProviders;
@@ -15,9 +13,9 @@ using System.IO;
 namespace Elrivik.PageTemplates
 {
     /// <summary>
-    /// Interaction logic for UC_Pdf_11.xaml
+    /// Interaction logic for UC_Pdf_1.xaml
     /// </summary>
-    public partial class UC_Pdf_11 : UserControl
+    public partial class UC_Pdf_1 : UserControl
     {
         System.IO.Stream mystream;
         private string path;
@@ -36,22 +34,44 @@ namespace Elrivik.PageTemplates
             set { this.SetValue(CommandsProperty, value); }
         }
 
+        /// <summary>
+        /// Bound to the page's PdfPath: each new path is shown in the viewer and kept as the open
+        /// command's PathToDocument.
+        /// </summary>
+        public static readonly DependencyProperty PdfPathProperty = DependencyProperty.Register("PdfPath", typeof(string), typeof(UC_Pdf_1), new PropertyMetadata(null, OnPdfPathChanged));
+
+        private static void OnPdfPathChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            UC_Pdf_1 uc = (UC_Pdf_1)d;
+            string pdfpath = (string)e.NewValue;
+            uc.Commands.OpenCommand.PathToDocument = pdfpath;
+            try
+            {
+                uc.pdfViewer.DocumentSource = string.IsNullOrEmpty(pdfpath) ? null : new PdfDocumentSource(new Uri(pdfpath), FormatProviderSettings.ReadOnDemand);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+
         public class Context
         {
             public string Source { get; set; }
         }
 
         /// <summary>
-        /// Creates an empty viewer. The page's PdfPath stays empty until an open command sets
-        /// PathToDocument and "SetPdfPath" is sent.
+        /// Creates the viewer, which shows the page's PdfPath through the PdfPath binding. The open
+        /// command sets PathToDocument and sends "SetPdfPath", which stores it in the page.
         /// </summary>
-        public UC_Pdf_11()
+        public UC_Pdf_1()
         {
             
                 ExtensibilityManager.RegisterFindDialog(new FindDialog());
                 InitializeComponent();
                 Commands = new Commands.CustomCommandsPdf(pdfViewer);
                 this.Commands.OpenCommand.PathToDocument = string.Empty;
+                SetBinding(PdfPathProperty, "PdfPath");
 
                 // Placeholder page, so MessageReceived has a target before Loaded. Loaded replaces
                 // it with the DataContext.
@@ -69,7 +89,7 @@ namespace Elrivik.PageTemplates
         /// stream must not be null, because it is flushed before the try block. It is closed only
         /// after the PDF finishes loading. If pdfpath is empty, this control never closes it.
         /// </summary>
-        public UC_Pdf_11(string pdfpath, System.IO.Stream stream)
+        public UC_Pdf_1(string pdfpath, System.IO.Stream stream)
         {
             
                 ExtensibilityManager.RegisterFindDialog(new FindDialog());

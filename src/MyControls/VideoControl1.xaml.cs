@@ -8,11 +8,11 @@ using System.Windows.Threading;
 
 namespace Elrivik.MyControls
 {
-    public partial class VideoControl : UserControl
+    public partial class VideoControl1 : UserControl
     {
         DispatcherTimer _timer = new DispatcherTimer();
         Storyboard FadeIn, FadeOut;
-        public VideoControl()
+        public VideoControl1()
         {
             InitializeComponent();
             FadeIn = (Storyboard)LayoutRoot.Resources["FadeIn"];
