@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Xml.Serialization;
 using System.ComponentModel;
 
 namespace Elrivik.Model

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Printing;
 using System.Windows.Xps.Packaging;
+using MbmApi;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
 using System.Windows.Xps.Serialization;

@@ -4,6 +4,7 @@ namespace Elrivik.MyControls
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
+using System.Xaml;
     using Telerik.Windows.Controls;
     using Telerik.Windows.Documents.Model;
 using Elrivik.Resources;

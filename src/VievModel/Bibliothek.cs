@@ -16,6 +16,7 @@ using System.Xml.Serialization;
 using System.Windows.Input;
 using Elrivik.Resources;
 using System.Xml.Linq;
+using System.ComponentModel.Design;
 
 namespace Elrivik.VievModel
 {

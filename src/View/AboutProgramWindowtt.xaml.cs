@@ -1,7 +1,9 @@
 using Elrivik.Resources;
 using System.Diagnostics;
 using System.Windows;
+using System.Windows.Controls;
 using System;
+using System.Reflection;
 
 
 

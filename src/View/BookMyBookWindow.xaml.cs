@@ -5,6 +5,8 @@ using System.Text;
 using System.Xml;
 using MbmApi;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Shapes;
 using System.Xml.Linq;
 using Ionic.Zip;
 using Microsoft.Win32;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using System.Windows.Controls;
 
 using Telerik.Windows.Documents.Fixed;
 

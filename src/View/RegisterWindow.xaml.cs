@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows;
+using System.Windows.Controls;
 using DeployLX.Licensing.v4;
 using GalaSoft.MvvmLight.Messaging;
 using MbmApi;

@@ -7,6 +7,7 @@ using System.IO;
 using Microsoft.Win32;
 using Elrivik.Model;
 using Elrivik.Commands;
+using MbmApi;
 using Telerik.Windows.Documents.Model;
 
 namespace Elrivik.View

@@ -1,3 +1,4 @@
+using Elrivik.View;
 using System;
 using System.Windows;
 

@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Windows.Controls;
 using DeployLX.Licensing.v4;
 
 namespace Elrivik.View

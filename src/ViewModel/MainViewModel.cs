@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using GalaSoft.MvvmLight;
@@ -6,6 +7,7 @@ using GalaSoft.MvvmLight.Messaging;
 
 using System.Windows;
 using System.Reflection;
+using DeployLX.Licensing.v4;
 using Elrivik.Properties;
 
 namespace Elrivik.ViewModel

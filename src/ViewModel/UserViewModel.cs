@@ -4,11 +4,14 @@ using System.IO;
 using System.Windows.Input;
 using Microsoft.Win32;
 using GalaSoft.MvvmLight.Messaging;
+using GalaSoft.MvvmLight;
 using System.Windows.Data;
+using System.Windows.Resources;
 using System.Xml.Serialization;
 using GalaSoft.MvvmLight.CommandWpf;
 using Elrivik.Model;
 using Elrivik.View;
+using System.Windows;
 
 namespace Elrivik.ViewModel
 {

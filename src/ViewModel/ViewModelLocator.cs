@@ -1,3 +1,5 @@
+using GalaSoft.MvvmLight.Messaging;
+
 namespace Elrivik.ViewModel {
     /// <summary>
     /// This class contains static references to all the view models in the
