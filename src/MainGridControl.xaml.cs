@@ -76,6 +76,9 @@ namespace Elrivik
 
         private void ShowOther(UIElement view)
         {
+            // Full screen hides the top bar and only the book view can leave it, so leaving the
+            // book view leaves full screen too.
+            Messenger.Default.Send<string, MainViewModel>("UgasiFullScreen");
             bookView.Visibility = Visibility.Collapsed;
             otherView.Content = view;
             otherView.Visibility = Visibility.Visible;

@@ -21,8 +21,8 @@ namespace Elrivik.MyControls
             richTextBox_header.GotFocus += new RoutedEventHandler(richTextBox_header_GotFocus);            
             XamlDataProvider_header.SetupDocument += new EventHandler<SetupDocumentEventArgs>(XamlDataProvider_header_SetupDocument);
 
-            // The same handler is also wired to DocumentChanged in XAML, so both editing and
-            // replacing the document mark the book dirty.
+            // Only editing marks the book dirty: the provider replaces the document (DocumentChanged)
+            // each time the page is shown.
             richTextBox_header.DocumentContentChanged += new EventHandler(richTextBox_header_DocumentContentChanged);
             richTextBox_header.HyperlinkClicked += new EventHandler<Telerik.Windows.Documents.Model.HyperlinkClickedEventArgs>(richTextBox_header_HyperlinkClicked);            
         }

@@ -40,7 +40,23 @@ namespace Elrivik.MyControls
             // Alerts are switched off so PowerPoint shows no dialogs while it is driven from code.
             this.ppApp.DisplayAlerts = PpAlertLevel.ppAlertsNone;
             GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<string>(this, MessageReceived);
-            this.Loaded += Video1_Loaded;
+            this.Loaded += PPTControl_Loaded;
+        }
+
+        /// <summary>
+        /// Showing the page does not fail when the presentation cannot be converted; a load through
+        /// "UcitajPPT" reports the failure in TemplateBookPage.LoadPPT.
+        /// </summary>
+        private void PPTControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Video1_Loaded(sender, e);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Exception: " + ex.Message);
+            }
         }
 
         private void MessageReceived(string message)

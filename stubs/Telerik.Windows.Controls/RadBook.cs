@@ -1,6 +1,7 @@
 // Stand-in for Telerik UI for WPF: RadBook, an ItemsControl that shows its items as the two open
 // pages of a book (odd index on the left, even index on the right, page 0 alone on the right) in
-// RadBookItem containers; RightPageIndex chooses the open pages.
+// RadBookItem containers; RightPageIndex chooses the open pages. The other pages are laid out at
+// page size but hidden.
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -49,6 +50,13 @@ namespace Telerik.Windows.Controls
             return new RadBookItem();
         }
 
+        /// <summary>A page taken out of the book keeps its laid-out content and is shown again.</summary>
+        protected override void ClearContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.ClearContainerForItemOverride(element, item);
+            ((RadBookItem)element).Visibility = Visibility.Visible;
+        }
+
         protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             base.OnItemsChanged(e);
@@ -74,7 +82,7 @@ namespace Telerik.Windows.Controls
                 if (page != null)
                 {
                     page.IsLeftPage = i % 2 == 1;
-                    page.Visibility = (i == left || i == left + 1) ? Visibility.Visible : Visibility.Collapsed;
+                    page.Visibility = (i == left || i == left + 1) ? Visibility.Visible : Visibility.Hidden;
                 }
             }
 
