@@ -18,8 +18,12 @@ using Elrivik.ViewModel;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 using Elrivik.Resources;
+using Telerik.Windows.Documents.FormatProviders.Html;
+using Telerik.Windows.Documents.FormatProviders.Xaml;
 using System.ComponentModel;
 using MbmApi;
+using Telerik.Windows.Controls;
+using GalaSoft.MvvmLight.Command;
 using DeployLX.Licensing.v4;
 
 

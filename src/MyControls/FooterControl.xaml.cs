@@ -6,6 +6,7 @@ using Microsoft.Win32;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight.Messaging;
 using Telerik.Windows.Documents.FormatProviders;
+using Telerik.Windows.Controls.RichTextBoxUI;
 
 namespace Elrivik.MyControls
 {

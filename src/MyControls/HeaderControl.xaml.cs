@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using GalaSoft.MvvmLight.Messaging;
+using Telerik.Windows.Controls.RichTextBoxUI;
 using Telerik.Windows.Documents.FormatProviders;
 using Telerik.Windows.Documents.UI;
 

@@ -3,7 +3,10 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
+using Telerik.Windows.Documents.FormatProviders;
+using Telerik.Windows.Documents.FormatProviders.Html;
 using System.Windows.Markup;
+using Telerik.Windows.Documents.FormatProviders.Xaml;
 
 
 namespace Elrivik.MyControls

@@ -6,6 +6,9 @@ namespace Elrivik.MyControls
     using System.Windows.Controls;
 using System.Xaml;
     using Telerik.Windows.Controls;
+    using Telerik.Windows.Controls.RichTextBoxUI;
+    using Telerik.Windows.Documents.FormatProviders.Xaml;
+using Telerik.Windows.Documents.FormatProviders.Html;
     using Telerik.Windows.Documents.Model;
 using Elrivik.Resources;
 

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
+using Telerik.Windows.Controls.RichTextBoxUI;
 
 namespace Elrivik.MyControls
 {

@@ -4,6 +4,7 @@ namespace Elrivik.MyControls
     using System.Diagnostics;
     using System.Windows;
     using System.Windows.Controls;
+using Awesomium.Core;
     using System.Windows.Threading;
 using Elrivik.Resources;
     public partial class WebControl : UserControl

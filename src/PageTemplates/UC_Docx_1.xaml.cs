@@ -1,5 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
+using Telerik.Windows;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.RichTextBoxUI;
 
 
 namespace Elrivik.PageTemplates

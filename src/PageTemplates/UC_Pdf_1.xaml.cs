@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Shapes;
+using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.FixedDocumentViewersUI.Dialogs;
 using Telerik.Windows.Documents.Fixed.UI.Extensibility;
 using Telerik.Windows.Documents.Fixed.FormatProviders;

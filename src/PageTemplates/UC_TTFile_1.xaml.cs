@@ -11,6 +11,7 @@ using Elrivik.ViewModel;
 using GalaSoft.MvvmLight.Messaging;
 using Microsoft.Win32;
 using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.RichTextBoxUI;
 
 namespace Elrivik.PageTemplates
 {

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using Telerik.Windows.Controls;
 
 namespace Elrivik.PageTemplates
 {

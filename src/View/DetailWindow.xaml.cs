@@ -2,6 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using Elrivik.Commands;
 using System.Windows.Ink;
+using Telerik.Windows.Controls.RichTextBoxUI.Menus;
+using Telerik.Windows.Controls.RichTextBoxUI;
 using Telerik.Windows.Documents.Model;
 
 namespace Elrivik.View

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using Telerik.Windows.Controls;
 
 using Telerik.Windows.Documents.Fixed;
 

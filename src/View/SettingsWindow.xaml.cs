@@ -4,11 +4,13 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.IO;
+using Telerik.Windows.Controls.RichTextBoxUI;
 using Microsoft.Win32;
 using Elrivik.Model;
 using Elrivik.Commands;
 using MbmApi;
 using Telerik.Windows.Documents.Model;
+using Telerik.Windows.Documents;
 
 namespace Elrivik.View
 {

@@ -4,7 +4,11 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using Elrivik.Commands;
 using System.Windows.Ink;
+using Telerik.Windows;
 using Telerik.Windows.Documents.Model;
+using Telerik.Windows.Documents.FormatProviders.Xaml;
+using Telerik.Windows.Documents.FormatProviders.Html;
+using Telerik.Windows.Controls.RichTextBoxUI;
 using Elrivik.Resources;
 
 namespace Elrivik.View
