@@ -27,42 +27,49 @@ namespace Elrivik
         private void MessageReceived(string message)
         {
             MainBookViewModel viewmodel = bookView.DataContext as MainBookViewModel;
-            switch (message)
+            if (message == "GoToBook")
             {
-                case "GoToBook":
-                    ShowBook();
-                    break;
-                case "GoToAddEdit":
-                    ShowBook();
-                    viewmodel.NewBookCommand.Execute(null);
-                    break;
-                case "GoToAddEdit_edit":
-                    ShowBook();
-                    viewmodel.SetModeEditorCommand.Execute(null);
-                    break;
-                case "GoToPlayer":
-                    ShowBook();
-                    viewmodel.SetModePlayerCommand.Execute(null);
-                    break;
-                case "GoToMyLectures":
-                    if (libraryView == null)
-                        libraryView = new LibraryView();
-                    ShowOther(libraryView);
-                    break;
-                case "GoToHome":
-                    if (startView == null)
-                    {
-                        startView = new StackPanel();
-                        startView.Children.Add(new HomeView());
-                        startView.Children.Add(new AboutView());
-                    }
-                    ShowOther(startView);
-                    break;
-                case "GoToOnline":
-                    if (onlineView == null)
-                        onlineView = new OnlineLectures();
-                    ShowOther(onlineView);
-                    break;
+                ShowBook();
+            }
+            else if (message == "GoToAddEdit")
+            {
+                ShowBook();
+                viewmodel.NewBookCommand.Execute(null);
+            }
+            else if (message == "GoToAddEdit_edit")
+            {
+                ShowBook();
+                viewmodel.SetModeEditorCommand.Execute(null);
+                // As the book view's own button does, the book itself is shown.
+                bookView.tabmain.SelectedIndex = 1;
+            }
+            else if (message == "GoToPlayer")
+            {
+                ShowBook();
+                viewmodel.SetModePlayerCommand.Execute(null);
+                bookView.tabmain.SelectedIndex = 1;
+            }
+            else if (message == "GoToMyLectures")
+            {
+                if (libraryView == null)
+                    libraryView = new LibraryView();
+                ShowOther(libraryView);
+            }
+            else if (message == "GoToHome")
+            {
+                if (startView == null)
+                {
+                    startView = new StackPanel();
+                    startView.Children.Add(new HomeView());
+                    startView.Children.Add(new AboutView());
+                }
+                ShowOther(startView);
+            }
+            else if (message == "GoToOnline")
+            {
+                if (onlineView == null)
+                    onlineView = new OnlineLectures();
+                ShowOther(onlineView);
             }
         }
 

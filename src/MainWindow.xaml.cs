@@ -20,6 +20,7 @@ using GalaSoft.MvvmLight.Messaging;
 using Elrivik.Resources;
 using Telerik.Windows.Documents.FormatProviders.Html;
 using Telerik.Windows.Documents.FormatProviders.Xaml;
+using Telerik.Windows.Controls.FixedDocumentViewersUI;
 using System.ComponentModel;
 using MbmApi;
 using Telerik.Windows.Controls;

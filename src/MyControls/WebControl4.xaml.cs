@@ -4,6 +4,8 @@ namespace Elrivik.MyControls
     using System.Diagnostics;
     using System.Windows;
     using System.Windows.Controls;
+using Awesomium;
+using Awesomium.Windows;
 using Awesomium.Core;
     using System.Windows.Threading;
 using Elrivik.Resources;

@@ -1375,7 +1375,8 @@ namespace Elrivik.PageTemplates
             }
         }
         /// <summary>
-        /// Both dialogs are bound to this page, so typing writes straight into Youtube or Text1.
+        /// All three dialogs (YoutubeWindow, WebWindow, WebWindow2) are bound to this page, so
+        /// typing writes straight into Youtube or Text1.
         /// The old values are saved first and put back on cancel: "Youtube" and "Web" both restore
         /// Youtube, while "Web2" restores Text1.
         /// </summary>

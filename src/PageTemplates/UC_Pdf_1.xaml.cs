@@ -6,6 +6,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.FixedDocumentViewersUI.Dialogs;
+using Telerik.Windows.Documents.Fixed.UI;
 using Telerik.Windows.Documents.Fixed.UI.Extensibility;
 using Telerik.Windows.Documents.Fixed.FormatProviders;
 using Telerik.Windows.Documents.Fixed;
@@ -41,6 +42,8 @@ namespace Elrivik.PageTemplates
         /// </summary>
         public static readonly DependencyProperty PdfPathProperty = DependencyProperty.Register("PdfPath", typeof(string), typeof(UC_Pdf_1), new PropertyMetadata(null, OnPdfPathChanged));
 
+        public string PdfPath { get { return (string)GetValue(PdfPathProperty); } set { SetValue(PdfPathProperty, value); } }
+
         private static void OnPdfPathChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             UC_Pdf_1 uc = (UC_Pdf_1)d;
@@ -72,12 +75,6 @@ namespace Elrivik.PageTemplates
                 InitializeComponent();
                 Commands = new Commands.CustomCommandsPdf(pdfViewer);
                 this.Commands.OpenCommand.PathToDocument = string.Empty;
-                SetBinding(PdfPathProperty, "PdfPath");
-
-                // Placeholder page, so MessageReceived has a target before Loaded. Loaded replaces
-                // it with the DataContext.
-                t = new TemplateBookPage();
-                 t.PdfPath = string.Empty; ;
 
                 GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<string>(this, MessageReceived);
 
@@ -138,7 +135,9 @@ namespace Elrivik.PageTemplates
         {
             // Every string sent on the default messenger arrives here. Only "SetPdfPath" is acted
             // on.
-            if (message == "SetPdfPath")
+            // t is the shown page, set on Loaded; a control that is never shown has none, and a
+            // placeholder page would mark the open book unsaved.
+            if (message == "SetPdfPath" && t != null)
             {
                 t.PdfPath = Commands.OpenCommand.PathToDocument;
             }

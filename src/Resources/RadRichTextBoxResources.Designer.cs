@@ -55,32 +55,5 @@ namespace Elrivik.Resources {
                 resourceCulture = value;
             }
         }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Kopieren.
-        /// </summary>
-        internal static string Documents_ContextMenu_Copy {
-            get {
-                return ResourceManager.GetString("Documents_ContextMenu_Copy", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Ausschneiden.
-        /// </summary>
-        internal static string Documents_ContextMenu_Cut {
-            get {
-                return ResourceManager.GetString("Documents_ContextMenu_Cut", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Einfügen.
-        /// </summary>
-        internal static string Documents_ContextMenu_Paste {
-            get {
-                return ResourceManager.GetString("Documents_ContextMenu_Paste", resourceCulture);
-            }
-        }
     }
 }

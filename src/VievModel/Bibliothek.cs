@@ -821,7 +821,7 @@ namespace Elrivik.VievModel
                 {
                     _cancelSearchCommand = new RelayCommand(
                         () => CancelSearch(),
-                        () => SearchText != String.Empty);
+                        () => SelectedLibrary != null && SearchText != String.Empty);
                 }
 
                 return _cancelSearchCommand;

@@ -79,8 +79,8 @@ namespace Elrivik.View
             e.Document.ParagraphDefaultSpacingBefore = 0;
             e.Document.ParagraphDefaultSpacingAfter = 0;
             e.Document.LineSpacing = 1;
-            // A load only shows the selected page's footer, so the book's unsaved state is left
-            // as it is; typing marks it through headerfooter_DocumentContentChanged.
+            // A load only shows the footer text that the buttons copy to pages, so the book's
+            // unsaved state is left as it is.
         }
         void XamlDataProvider_SetupDocument(object sender, Telerik.Windows.Documents.FormatProviders.SetupDocumentEventArgs e)
         {
@@ -347,22 +347,6 @@ namespace Elrivik.View
         {
             // Editor and player both work on the second tab, which holds the book.
             this.tabmain.SelectedIndex = 1;
-        }
-
-        private void btngotopage_Click(object sender, RoutedEventArgs e)
-        {
-            GoToPageWindow win = new GoToPageWindow("Gehe zu Seite", string.Empty);
-            win.Owner = App.Current.MainWindow;
-            if (win.ShowDialog() == true)
-            {
-                // MessageReceived selects the page, as for a page link.
-                Messenger.Default.Send<string, AddEditBook>("Goto" + win.GoToPage);
-            }
-        }
-
-        private void headerfooter_DocumentContentChanged(object sender, EventArgs e)
-        {
-            Messenger.Default.Send<string, ViewModel.MainBookViewModel>("SetIsBookDirty");
         }
 
         private void btnonepagemode_Click(object sender, RoutedEventArgs e)

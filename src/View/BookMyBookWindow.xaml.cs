@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Xml.Linq;
+using DeployLX.Licensing.v4;
 using Ionic.Zip;
 using Microsoft.Win32;
 using Elrivik.ViewModel;
@@ -19,10 +20,41 @@ namespace Elrivik.View
     /// </summary>
     public partial class BookMyBookWindow : Window
     {
-        private BookViewModel _book;
+        private BookFileHeader _book;
         private bool _isBusy;
         public bool IsBusy { get { return _isBusy; } set { _isBusy = value; } }
-        public BookViewModel Book { get { return _book; } set { _book = value; } }
+        public BookFileHeader Book { get { return _book; } set { _book = value; } }
+
+        /// <summary>
+        /// The fields read from the chosen file. Unlike a BookViewModel it sends nothing to the
+        /// open book, so choosing a file leaves that book's unsaved state as it was.
+        /// </summary>
+        public class BookFileHeader
+        {
+            // Not null, so the fields below it are read, as they were into a new BookViewModel.
+            public string Programversion { get; set; } = string.Empty;
+            public string BookName { get; set; }
+            public string BookId { get; set; }
+            public string Description { get; set; }
+            public string Created { get; set; }
+            public string DeveloperId { get; set; }
+            public string EndUserId { get; set; }
+            public string AuthorName { get; set; }
+            public string DeveloperName { get; set; }
+            public string UserName { get; set; }
+            public string UserMail { get; set; }
+            public bool FreeToPlay { get; set; }
+            public bool FreeToEdit { get; set; }
+            public string PlayPassword { get; set; }
+            public string EditPassword { get; set; }
+            public string Reserved1 { get; set; }
+            public string Reserved2 { get; set; }
+            public string Reserved3 { get; set; }
+            public string Reserved4 { get; set; }
+            public string Reserved5 { get; set; }
+            public string Reserved6 { get; set; }
+            public string Reserved7 { get; set; }
+        }
 
         #region PropPoruka
         private string _poruka;
@@ -66,8 +98,8 @@ namespace Elrivik.View
         }
 
         /// <summary>
-        /// OK closes the dialog without checking anything. The caller reads Book and the text
-        /// boxes, and Book stays null until a file has been chosen.
+        /// OK closes the dialog without checking anything. The boxes are bound to the caller's
+        /// MyBook, which so already holds what was typed or read from the chosen file.
         /// </summary>
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
@@ -141,7 +173,7 @@ namespace Elrivik.View
                                     // Book is replaced before parsing starts, so a read that fails
                                     // partway leaves a partly filled object, not the previous
                                     // book.
-                                    Book = new BookViewModel();
+                                    Book = new BookFileHeader();
                                     // The reader created on stream1 is closed by LoadXmlSafe. It
                                     // does not close stream1 itself, which the using block still
                                     // owns.
@@ -283,7 +315,7 @@ namespace Elrivik.View
                     {
                         try
                         {
-                            Book = new BookViewModel();
+                            Book = new BookFileHeader();
                             // Here the reader opens the file directly by path. LoadXmlSafe
                             // disposes the reader, which closes the file.
                             var indexStream = LoadXmlSafe(XmlReader.Create(fileName, CreateSafeXmlSettings()));

@@ -1,8 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Telerik.Windows.Controls;
 
+using Telerik.Windows.Controls;
 using Telerik.Windows.Documents.Fixed;
 
 namespace Elrivik.View

@@ -86,7 +86,7 @@ namespace Elrivik.ViewModel
                 // has to sit next to the index. For example, folder C:\Books\A and cover
                 // D:\pics\c.jpg give C:\Books\A\c.jpg. Path.Combine throws on null, so a null path
                 // here aborts the save.
-                writer.WriteElementString("Reserved1", Path.Combine(folderpath, Path.GetFileName(Book.Reserved1)));
+                writer.WriteElementString("Reserved1", UnpackedPath(folderpath, Book.Reserved1));
                 writer.WriteElementString("Reserved2", Book.Reserved2);
                 writer.WriteElementString("Reserved3", Book.Reserved3);
                 writer.WriteElementString("Reserved4", Book.Reserved4);
@@ -116,37 +116,37 @@ namespace Elrivik.ViewModel
 
                     // Every media path on a page is rebased like the cover path, and each must be
                     // non-null or Path.Combine throws while the file is half written.
-                    writer.WriteElementString("PdfPath", Path.Combine(folderpath, Path.GetFileName(p.PdfPath)));
+                    writer.WriteElementString("PdfPath", UnpackedPath(folderpath, p.PdfPath));
                     writer.WriteElementString("Youtube", p.Youtube);
-                    writer.WriteElementString("Video1", Path.Combine(folderpath, Path.GetFileName(p.Video1)));
-                    writer.WriteElementString("Image1", Path.Combine(folderpath, Path.GetFileName(p.Image1)));
+                    writer.WriteElementString("Video1", UnpackedPath(folderpath, p.Video1));
+                    writer.WriteElementString("Image1", UnpackedPath(folderpath, p.Image1));
                     writer.WriteElementString("ImageText1", p.ImageText1);
-                    writer.WriteElementString("Image2", Path.Combine(folderpath, Path.GetFileName(p.Image2)));
+                    writer.WriteElementString("Image2", UnpackedPath(folderpath, p.Image2));
                     writer.WriteElementString("ImageText2", p.ImageText2);
                     // Image3 through Image9 are written only when Image3 is set. Image4 to Image9
                     // then have to be non-null as well.
                     if (p.Image3 != null)
                     {
-                        writer.WriteElementString("Image3", Path.Combine(folderpath, Path.GetFileName(p.Image3)));
+                        writer.WriteElementString("Image3", UnpackedPath(folderpath, p.Image3));
                         writer.WriteElementString("ImageText3", p.ImageText3);
-                        writer.WriteElementString("Image4", Path.Combine(folderpath, Path.GetFileName(p.Image4)));
+                        writer.WriteElementString("Image4", UnpackedPath(folderpath, p.Image4));
                         writer.WriteElementString("ImageText4", p.ImageText4);
-                        writer.WriteElementString("Image5", Path.Combine(folderpath, Path.GetFileName(p.Image5)));
+                        writer.WriteElementString("Image5", UnpackedPath(folderpath, p.Image5));
                         writer.WriteElementString("ImageText5", p.ImageText5);
-                        writer.WriteElementString("Image6", Path.Combine(folderpath, Path.GetFileName(p.Image6)));
+                        writer.WriteElementString("Image6", UnpackedPath(folderpath, p.Image6));
                         writer.WriteElementString("ImageText6", p.ImageText6);
-                        writer.WriteElementString("Image7", Path.Combine(folderpath, Path.GetFileName(p.Image7)));
+                        writer.WriteElementString("Image7", UnpackedPath(folderpath, p.Image7));
                         writer.WriteElementString("ImageText7", p.ImageText7);
-                        writer.WriteElementString("Image8", Path.Combine(folderpath, Path.GetFileName(p.Image8)));
+                        writer.WriteElementString("Image8", UnpackedPath(folderpath, p.Image8));
                         writer.WriteElementString("ImageText8", p.ImageText8);
-                        writer.WriteElementString("Image9", Path.Combine(folderpath, Path.GetFileName(p.Image9)));
+                        writer.WriteElementString("Image9", UnpackedPath(folderpath, p.Image9));
                         writer.WriteElementString("ImageText9", p.ImageText9);
 
                     }
 
                     writer.WriteStartElement("MMControl1");
                     writer.WriteElementString("Action", p.MMControl1.SelectedAction.ActionId.ToString());
-                    writer.WriteElementString("ImagePath", Path.Combine(folderpath, Path.GetFileName(p.MMControl1.ImagePath)));
+                    writer.WriteElementString("ImagePath", UnpackedPath(folderpath, p.MMControl1.ImagePath));
                     // ActionId 2 keeps FileToPlay exactly as stored. Every other action rewrites
                     // it into the index folder, so that file has to be copied there for the saved
                     // path to resolve.
@@ -157,7 +157,7 @@ namespace Elrivik.ViewModel
                     }
                     else
                     {
-                        writer.WriteElementString("FileToPlay", Path.Combine(folderpath, Path.GetFileName(p.MMControl1.FileToPlayPath)));
+                        writer.WriteElementString("FileToPlay", UnpackedPath(folderpath, p.MMControl1.FileToPlayPath));
                     }
                     writer.WriteElementString("InfoText", p.MMControl1.InfoText);
                     writer.WriteElementString("TaskText", p.MMControl1.TaskText);
@@ -167,14 +167,14 @@ namespace Elrivik.ViewModel
 
                     writer.WriteStartElement("MMControl2");
                     writer.WriteElementString("Action", p.MMControl2.SelectedAction.ActionId.ToString());
-                    writer.WriteElementString("ImagePath", Path.Combine(folderpath, Path.GetFileName(p.MMControl2.ImagePath)));
+                    writer.WriteElementString("ImagePath", UnpackedPath(folderpath, p.MMControl2.ImagePath));
                     if (p.MMControl2.SelectedAction.ActionId == 2)
                     {
                         writer.WriteElementString("FileToPlay", p.MMControl2.FileToPlayPath);
                     }
                     else
                     {
-                        writer.WriteElementString("FileToPlay", Path.Combine(folderpath, Path.GetFileName(p.MMControl2.FileToPlayPath)));
+                        writer.WriteElementString("FileToPlay", UnpackedPath(folderpath, p.MMControl2.FileToPlayPath));
                     }
                     writer.WriteElementString("InfoText", p.MMControl2.InfoText);
                     writer.WriteElementString("TaskText", p.MMControl2.TaskText);
@@ -183,14 +183,14 @@ namespace Elrivik.ViewModel
 
                     writer.WriteStartElement("MMControl3");
                     writer.WriteElementString("Action", p.MMControl3.SelectedAction.ActionId.ToString());
-                    writer.WriteElementString("ImagePath", Path.Combine(folderpath, Path.GetFileName(p.MMControl3.ImagePath)));
+                    writer.WriteElementString("ImagePath", UnpackedPath(folderpath, p.MMControl3.ImagePath));
                     if (p.MMControl3.SelectedAction.ActionId == 2)
                     {
                         writer.WriteElementString("FileToPlay", p.MMControl3.FileToPlayPath);
                     }
                     else
                     {
-                        writer.WriteElementString("FileToPlay", Path.Combine(folderpath, Path.GetFileName(p.MMControl3.FileToPlayPath)));
+                        writer.WriteElementString("FileToPlay", UnpackedPath(folderpath, p.MMControl3.FileToPlayPath));
                     }
                     writer.WriteElementString("InfoText", p.MMControl3.InfoText);
                     writer.WriteElementString("TaskText", p.MMControl3.TaskText);
@@ -214,7 +214,7 @@ namespace Elrivik.ViewModel
                         }
                         else
                         {
-                            writer.WriteElementString("FilePath", Path.Combine(folderpath, Path.GetFileName(tf.FilePath)));
+                            writer.WriteElementString("FilePath", UnpackedPath(folderpath, tf.FilePath));
                         }
                         writer.WriteElementString("RelativeFilePath", tf.RelativeFilePath);
                         writer.WriteElementString("Comment", tf.Comment);
@@ -243,6 +243,15 @@ namespace Elrivik.ViewModel
                 writer.WriteEndElement();
                 writer.Flush();
             }
+        }
+
+        /// <summary>
+        /// Rebases a media path onto the folder by its file name. An empty path stays empty, so an
+        /// unused slot does not become the folder itself; null still makes Path.Combine throw.
+        /// </summary>
+        private static string UnpackedPath(string folderpath, string path)
+        {
+            return path == string.Empty ? path : Path.Combine(folderpath, Path.GetFileName(path));
         }
         #endregion
 

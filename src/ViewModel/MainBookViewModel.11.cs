@@ -96,9 +96,9 @@ namespace Elrivik.ViewModel
                         Book.FreeToEdit = doc.Root.Element("FreeToEdit").Value.Equals("True");
                         Book.PlayPassword = doc.Root.Element("PlayPassword").Value;
                         Book.EditPassword = doc.Root.Element("EditPassword").Value;
-                        // Reserved1 is resolved as a path inside the unpacked folder. Reserved2 to
+                        // Reserved1, when set, is resolved inside the unpacked folder. Reserved2 to
                         // Reserved7 are kept exactly as stored.
-                        Book.Reserved1 = CombineWithinFolder(unzippath, doc.Root.Element("Reserved1").Value);
+                        Book.Reserved1 = doc.Root.Element("Reserved1").Value == string.Empty ? string.Empty : CombineWithinFolder(unzippath, doc.Root.Element("Reserved1").Value);
                         Book.Reserved2 = doc.Root.Element("Reserved2").Value;
                         Book.Reserved3 = doc.Root.Element("Reserved3").Value;
                         Book.Reserved4 = doc.Root.Element("Reserved4").Value;
@@ -144,7 +144,7 @@ namespace Elrivik.ViewModel
                         Book.PlayPassword = MbmApi.Kripto.Decrypt(doc.Root.Element("PlayPassword").Value);
                         Book.EditPassword = MbmApi.Kripto.Decrypt(doc.Root.Element("EditPassword").Value);
 
-                        Book.Reserved1 = CombineWithinFolder(unzippath, doc.Root.Element("Reserved1").Value);
+                        Book.Reserved1 = doc.Root.Element("Reserved1").Value == string.Empty ? string.Empty : CombineWithinFolder(unzippath, doc.Root.Element("Reserved1").Value);
                         Book.Reserved2 = doc.Root.Element("Reserved2").Value;
                         Book.Reserved3 = doc.Root.Element("Reserved3").Value;
                         Book.Reserved4 = doc.Root.Element("Reserved4").Value;

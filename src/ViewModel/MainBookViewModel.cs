@@ -176,8 +176,8 @@ namespace Elrivik.ViewModel
             //To je registrace zpráv
             Messenger.Default.Register<String>(this, MessageReceived);
             // This Send, like the others typed with MainViewModel, reaches only recipients of that
-            // type, so this instance's own MessageReceived does not see it and IsTrial is not
-            // changed here. An existing license file skips the licensing check entirely.
+            // type; MainViewModel passes it on to this class, whose MessageReceived then sets
+            // IsTrial. An existing license file skips the licensing check entirely.
             IsDirty = false;
             if (MbmApi.Kripto.LicenseFileExist())
             {
