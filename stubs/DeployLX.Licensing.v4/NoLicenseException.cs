@@ -6,7 +6,7 @@ namespace DeployLX.Licensing.v4
 {
     public class NoLicenseException : Exception
     {
-        public NoLicenseException()
+        internal NoLicenseException()
             : base("Keine gültige Lizenz vorhanden.")
         {
         }

@@ -1,8 +1,8 @@
 // Stand-in for the PowerPoint interop assembly (Microsoft.Office.Interop.PowerPoint), the COM
-// interface of the PowerPoint host program. A plain stand-in for a machine without
-// PowerPoint: Application can be created and its settings set, but opening or exporting a
-// presentation throws a COMException ("class not registered"), as the real interop does
-// when PowerPoint is not installed. No presentation is ever open.
+// interface of the PowerPoint host program, with what the program's PowerPoint page calls.
+// Application can be created and its settings set, so a PowerPoint page can show; opening or
+// exporting a presentation throws a COMException ("class not registered"). No presentation is
+// ever open.
 using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
 
@@ -42,7 +42,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             get { throw NotInstalled.Error(); }
         }
 
-        public Presentation Open(string FileName, MsoTriState ReadOnly, MsoTriState Untitled, MsoTriState WithWindow)
+        public Presentation Open(string fileName, MsoTriState readOnly, MsoTriState untitled, MsoTriState withWindow)
         {
             throw NotInstalled.Error();
         }
@@ -54,11 +54,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
         }
 
-        public void ExportAsFixedFormat(string Path, PpFixedFormatType FixedFormatType, PpFixedFormatIntent Intent,
-            MsoTriState FrameSlides, PpPrintHandoutOrder HandoutOrder, PpPrintOutputType OutputType,
-            MsoTriState PrintHiddenSlides, object PrintRange, PpPrintRangeType RangeType, string SlideShowName,
-            bool IncludeDocProperties, bool KeepIRMSettings, bool DocStructureTags, bool BitmapMissingFonts,
-            bool UseISO19005_1, object ExternalExporter)
+        public void ExportAsFixedFormat(string path, PpFixedFormatType format, PpFixedFormatIntent intent,
+            MsoTriState frameSlides, PpPrintHandoutOrder handoutOrder, PpPrintOutputType outputType,
+            MsoTriState hiddenSlides, object range, PpPrintRangeType rangeType, string slideShowName,
+            bool docProperties, bool irmSettings, bool structureTags, bool bitmapFonts,
+            bool pdfA, object exporter)
         {
             throw NotInstalled.Error();
         }
@@ -79,33 +79,32 @@ namespace Microsoft.Office.Interop.PowerPoint
 
     public enum PpAlertLevel
     {
-        ppAlertsNone = 1,
-        ppAlertsAll = 2
+        ppAlertsNone
     }
 
     public enum PpFixedFormatType
     {
-        ppFixedFormatTypeXPS = 1
+        ppFixedFormatTypeXPS
     }
 
     public enum PpFixedFormatIntent
     {
-        ppFixedFormatIntentScreen = 1
+        ppFixedFormatIntentScreen
     }
 
     public enum PpPrintHandoutOrder
     {
-        ppPrintHandoutVerticalFirst = 1
+        ppPrintHandoutVerticalFirst
     }
 
     public enum PpPrintOutputType
     {
-        ppPrintOutputSlides = 1
+        ppPrintOutputSlides
     }
 
     public enum PpPrintRangeType
     {
-        ppPrintAll = 1
+        ppPrintAll
     }
 }
 
@@ -114,7 +113,6 @@ namespace Microsoft.Office.Core
     // Stand-in for Office's tri-state flag (Microsoft.Office.Core.MsoTriState).
     public enum MsoTriState
     {
-        msoTrue = -1,
-        msoFalse = 0
+        msoFalse
     }
 }

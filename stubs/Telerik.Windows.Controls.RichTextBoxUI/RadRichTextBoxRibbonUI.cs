@@ -9,7 +9,7 @@ namespace Telerik.Windows.Controls.RichTextBoxUI
 {
     public class RadRichTextBoxRibbonUI : TabControl
     {
-        private readonly ObservableCollection<RadRibbonContextualGroup> contextualGroups = new ObservableCollection<RadRibbonContextualGroup>();
+        private readonly ObservableCollection<RadRibbonContextualGroup> _contextualGroups = new ObservableCollection<RadRibbonContextualGroup>();
 
         public RadRichTextBoxRibbonUI()
         {
@@ -24,7 +24,7 @@ namespace Telerik.Windows.Controls.RichTextBoxUI
 
         public ObservableCollection<RadRibbonContextualGroup> ContextualGroups
         {
-            get { return this.contextualGroups; }
+            get { return _contextualGroups; }
         }
 
         public new event RadSelectionChangedEventHandler SelectionChanged;
@@ -37,7 +37,7 @@ namespace Telerik.Windows.Controls
 
     public class RadSelectionChangedEventArgs : SelectionChangedEventArgs
     {
-        public RadSelectionChangedEventArgs(SelectionChangedEventArgs e)
+        internal RadSelectionChangedEventArgs(SelectionChangedEventArgs e)
             : base(e.RoutedEvent, e.RemovedItems, e.AddedItems)
         {
         }
@@ -54,8 +54,6 @@ namespace Telerik.Windows.Controls
 
     public enum ButtonSize
     {
-        Small,
-        Medium,
         Large
     }
 

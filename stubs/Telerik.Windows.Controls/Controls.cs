@@ -1,5 +1,9 @@
-// Stand-in for Telerik UI for WPF: the plain controls. Each is a thin subclass of the WPF control of
-// the same kind (so it looks and behaves like it), with the few Telerik members the program sets.
+// Stand-in for Telerik UI for WPF: the plain controls. RadListBox, RadTabControl and RadTabItem,
+// RadToolBar, RadGridView with its GridViewDataColumn, RadComboBox, RadButton, RadToggleButton and
+// RadContextMenu are thin subclasses of the WPF control of the same kind (so they look and behave
+// like it), with the few Telerik members the program sets. RadColorPicker, RadBusyIndicator and
+// RadNumericUpDown are ContentControls that build their own UI: a colour button opening a list of
+// colours, a "please wait" cover over the content, a number box with up and down buttons.
 using System;
 using System.Globalization;
 using System.Windows;
@@ -89,27 +93,27 @@ namespace Telerik.Windows.Controls
             "SelectedColor", typeof(Color), typeof(RadColorPicker),
             new FrameworkPropertyMetadata(Colors.Black, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedColorChanged));
 
-        private readonly Border swatch = new Border { Width = 40, Height = 16, BorderBrush = Brushes.Gray, BorderThickness = new Thickness(1) };
-        private readonly Popup popup = new Popup { StaysOpen = false };
+        private readonly Border _swatch = new Border { Width = 40, Height = 16, BorderBrush = Brushes.Gray, BorderThickness = new Thickness(1) };
+        private readonly Popup _popup = new Popup { StaysOpen = false };
 
         public RadColorPicker()
         {
-            ToggleButton button = new ToggleButton { Content = this.swatch, Padding = new Thickness(2) };
+            ToggleButton button = new ToggleButton { Content = _swatch, Padding = new Thickness(2) };
             WrapPanel panel = new WrapPanel { Width = 168, Background = Brushes.White };
             foreach (var property in typeof(Colors).GetProperties())
             {
                 Color color = (Color)property.GetValue(null, null);
                 Button pick = new Button { Width = 20, Height = 20, Margin = new Thickness(1), ToolTip = property.Name, Background = new SolidColorBrush(color) };
-                pick.Click += (s, e) => { this.SelectedColor = color; this.popup.IsOpen = false; };
+                pick.Click += (s, e) => { this.SelectedColor = color; _popup.IsOpen = false; };
                 panel.Children.Add(pick);
             }
 
-            this.popup.Child = new Border { BorderBrush = Brushes.Gray, BorderThickness = new Thickness(1), Child = new ScrollViewer { MaxHeight = 200, Content = panel } };
-            this.popup.PlacementTarget = button;
-            button.Click += (s, e) => { this.popup.IsOpen = button.IsChecked == true; };
-            this.popup.Closed += (s, e) => { button.IsChecked = false; };
-            this.Content = new Grid { Children = { button, this.popup } };
-            this.swatch.Background = new SolidColorBrush(this.SelectedColor);
+            _popup.Child = new Border { BorderBrush = Brushes.Gray, BorderThickness = new Thickness(1), Child = new ScrollViewer { MaxHeight = 200, Content = panel } };
+            _popup.PlacementTarget = button;
+            button.Click += (s, e) => { _popup.IsOpen = button.IsChecked == true; };
+            _popup.Closed += (s, e) => { button.IsChecked = false; };
+            this.Content = new Grid { Children = { button, _popup } };
+            _swatch.Background = new SolidColorBrush(this.SelectedColor);
         }
 
         public Color SelectedColor
@@ -121,7 +125,7 @@ namespace Telerik.Windows.Controls
         private static void OnSelectedColorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             RadColorPicker picker = (RadColorPicker)d;
-            picker.swatch.Background = new SolidColorBrush((Color)e.NewValue);
+            picker._swatch.Background = new SolidColorBrush((Color)e.NewValue);
         }
     }
 
@@ -168,7 +172,7 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register(
             "Minimum", typeof(double), typeof(RadNumericUpDown), new PropertyMetadata(0.0, OnRangeChanged));
 
-        private readonly TextBox box = new TextBox { MinWidth = 40, VerticalContentAlignment = VerticalAlignment.Center };
+        private readonly TextBox _box = new TextBox { MinWidth = 40, VerticalContentAlignment = VerticalAlignment.Center };
 
         public RadNumericUpDown()
         {
@@ -176,15 +180,15 @@ namespace Telerik.Windows.Controls
             RepeatButton down = new RepeatButton { Content = "\u25BC", FontSize = 7, Padding = new Thickness(2, 0, 2, 0) };
             up.Click += (s, e) => this.Step(1);
             down.Click += (s, e) => this.Step(-1);
-            this.box.LostFocus += (s, e) => this.ReadText();
-            this.box.KeyDown += (s, e) => { if (e.Key == System.Windows.Input.Key.Enter) { this.ReadText(); } };
+            _box.LostFocus += (s, e) => this.ReadText();
+            _box.KeyDown += (s, e) => { if (e.Key == System.Windows.Input.Key.Enter) { this.ReadText(); } };
             StackPanel buttons = new StackPanel();
             buttons.Children.Add(up);
             buttons.Children.Add(down);
             DockPanel.SetDock(buttons, Dock.Right);
             DockPanel panel = new DockPanel();
             panel.Children.Add(buttons);
-            panel.Children.Add(this.box);
+            panel.Children.Add(_box);
             this.Content = panel;
         }
 
@@ -210,11 +214,11 @@ namespace Telerik.Windows.Controls
         private void ReadText()
         {
             double number;
-            if (double.TryParse(this.box.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
+            if (double.TryParse(_box.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out number))
             {
                 this.Value = number;
             }
-            else if (this.box.Text.Trim().Length == 0)
+            else if (_box.Text.Trim().Length == 0)
             {
                 this.Value = null;
             }
@@ -224,7 +228,7 @@ namespace Telerik.Windows.Controls
 
         private void ShowValue()
         {
-            this.box.Text = this.Value.HasValue ? this.Value.Value.ToString(CultureInfo.CurrentCulture) : string.Empty;
+            _box.Text = this.Value.HasValue ? this.Value.Value.ToString(CultureInfo.CurrentCulture) : string.Empty;
         }
 
         private static object CoerceValue(DependencyObject d, object baseValue)

@@ -1,6 +1,6 @@
-// Stand-in for Telerik UI for WPF: the elements of a RadDocument (sections with footers, tables with
-// rows and cells, images, breaks, fragments, styles). Each wraps the matching WPF FlowDocument element,
-// so what is set on it shows in the document.
+// Stand-in for Telerik UI for WPF: the elements of a RadDocument (sections, which hold footers, tables
+// with rows and cells, images, breaks, fragments, styles). Each wraps the matching WPF FlowDocument
+// element, so what is set on it shows in the document.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,11 +26,11 @@ namespace Telerik.Windows.Documents.Model
 
     public class SectionCollection : IEnumerable<Section>
     {
-        private readonly RadDocument document;
+        private readonly RadDocument _document;
 
         internal SectionCollection(RadDocument document)
         {
-            this.document = document;
+            _document = document;
         }
 
         /// <summary>The first section; a document without one gets an empty section.</summary>
@@ -51,12 +51,12 @@ namespace Telerik.Windows.Documents.Model
 
         public void Add(Section section)
         {
-            this.document.FlowDocument.Blocks.Add(section.Element);
+            _document.FlowDocument.Blocks.Add(section.Element);
         }
 
         public IEnumerator<Section> GetEnumerator()
         {
-            return this.document.FlowDocument.Blocks.OfType<W.Section>().Select(s => (Section)RadDocument.Wrap(s)).GetEnumerator();
+            return _document.FlowDocument.Blocks.OfType<W.Section>().Select(s => (Section)RadDocument.Wrap(s)).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
@@ -102,7 +102,7 @@ namespace Telerik.Windows.Documents.Model
         public Footer Default { get; set; }
     }
 
-    /// <summary>A page footer: its Body is printed at the foot of every page of the section.</summary>
+    /// <summary>A page footer: the section only holds it; nothing shows or prints its Body.</summary>
     public class Footer
     {
         public RadDocument Body { get; set; }
@@ -241,17 +241,17 @@ namespace Telerik.Windows.Documents.Model
     /// <summary>The content of a document, copied when the fragment is made, to be inserted elsewhere.</summary>
     public class DocumentFragment
     {
-        private readonly string xaml;
+        private readonly string _xaml;
 
         public DocumentFragment(RadDocument document)
         {
-            this.xaml = FlowXaml.Save(document.FlowDocument);
+            _xaml = FlowXaml.Save(document.FlowDocument);
         }
 
         /// <summary>A fresh copy of the fragment's blocks.</summary>
         internal List<W.Block> CopyBlocks()
         {
-            W.FlowDocument copy = (W.FlowDocument)System.Windows.Markup.XamlReader.Parse(this.xaml);
+            W.FlowDocument copy = (W.FlowDocument)System.Windows.Markup.XamlReader.Parse(_xaml);
             List<W.Block> blocks = copy.Blocks.ToList();
             copy.Blocks.Clear();
             return blocks;
@@ -260,7 +260,6 @@ namespace Telerik.Windows.Documents.Model
 
     public enum TableLayoutMode
     {
-        AutoFit,
         Fixed
     }
 
@@ -296,7 +295,7 @@ namespace Telerik.Windows.Documents.Model
 
     public class Table : DocumentElement
     {
-        private TableBorders borders;
+        private TableBorders _borders;
 
         internal Table(W.Table element)
         {
@@ -338,12 +337,12 @@ namespace Telerik.Windows.Documents.Model
         {
             get
             {
-                return this.borders;
+                return _borders;
             }
 
             set
             {
-                this.borders = value;
+                _borders = value;
                 Thickness thickness = new Thickness(value != null ? 0.5 : 0);
                 this.Element.BorderBrush = Brushes.Black;
                 this.Element.BorderThickness = thickness;
@@ -380,11 +379,11 @@ namespace Telerik.Windows.Documents.Model
 
     public class TableRowCollection : IEnumerable<TableRow>
     {
-        private readonly W.Table table;
+        private readonly W.Table _table;
 
         internal TableRowCollection(W.Table table)
         {
-            this.table = table;
+            _table = table;
         }
 
         public TableRow First
@@ -399,7 +398,7 @@ namespace Telerik.Windows.Documents.Model
 
         public IEnumerator<TableRow> GetEnumerator()
         {
-            return this.table.RowGroups.SelectMany(g => g.Rows).Select(r => (TableRow)RadDocument.Wrap(r)).GetEnumerator();
+            return _table.RowGroups.SelectMany(g => g.Rows).Select(r => (TableRow)RadDocument.Wrap(r)).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
@@ -430,7 +429,7 @@ namespace Telerik.Windows.Documents.Model
 
     public class TableCell : DocumentElement
     {
-        private RadTextAlignment textAlignment;
+        private RadTextAlignment _textAlignment;
 
         internal TableCell(W.TableCell element)
         {
@@ -444,12 +443,12 @@ namespace Telerik.Windows.Documents.Model
         {
             get
             {
-                return this.textAlignment;
+                return _textAlignment;
             }
 
             set
             {
-                this.textAlignment = value;
+                _textAlignment = value;
                 this.Element.TextAlignment = ToWpf(value);
             }
         }
@@ -510,14 +509,11 @@ namespace Telerik.Windows.Documents.Model.Styles
         public StyleDefinition(string name, StyleType type)
         {
             this.Name = name;
-            this.Type = type;
             this.ParagraphProperties = new ParagraphProperties();
             this.SpanProperties = new SpanProperties();
         }
 
-        public string Name { get; private set; }
-
-        public StyleType Type { get; private set; }
+        internal string Name { get; private set; }
 
         public ParagraphProperties ParagraphProperties { get; private set; }
 

@@ -1,6 +1,6 @@
 // Stand-in for Telerik UI for WPF: the HTML export of a RadDocument. HtmlFormatProvider writes the
-// document's paragraphs, lists, text formatting, links and tables as HTML (a whole page, or with
-// DocumentExportLevel.Fragment only the body's content).
+// document's paragraphs, lists, text formatting, links and tables as an HTML fragment (the body's
+// content only; Fragment is the one DocumentExportLevel).
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -13,7 +13,6 @@ namespace Telerik.Windows.Documents.FormatProviders.Html
 {
     public enum DocumentExportLevel
     {
-        Document,
         Fragment
     }
 
@@ -35,12 +34,7 @@ namespace Telerik.Windows.Documents.FormatProviders.Html
         {
             StringBuilder html = new StringBuilder();
             WriteBlocks(html, document.FlowDocument.Blocks);
-            if (this.ExportSettings.DocumentExportLevel == DocumentExportLevel.Fragment)
-            {
-                return html.ToString();
-            }
-
-            return "<!DOCTYPE html>\r\n<html><head><meta charset=\"utf-8\" /></head><body>" + html + "</body></html>";
+            return html.ToString();
         }
 
         private static void WriteBlocks(StringBuilder html, W.BlockCollection blocks)

@@ -13,11 +13,11 @@ namespace Telerik.Windows.Documents.Layout
 
         public int Left { get; private set; }
 
-        public int Top { get; private set; }
+        internal int Top { get; private set; }
 
         public int Right { get; private set; }
 
-        public int Bottom { get; private set; }
+        internal int Bottom { get; private set; }
     }
 
     public enum RadTextAlignment
@@ -35,7 +35,6 @@ namespace Telerik.Windows.Documents.Layout
 
     public enum RadHorizontalAlignment
     {
-        Left,
         Center
     }
 }

@@ -25,8 +25,10 @@ namespace Telerik.Windows.Controls
             set { this.SetValue(RightPageIndexProperty, value); }
         }
 
+#pragma warning disable 67
         /// <summary>Raised before the user turns a page; this stand-in has no page-turn gesture.</summary>
         public event EventHandler<PageFlipEventArgs> PreviewPageFlipStarted;
+#pragma warning restore 67
 
         public event EventHandler<RadRoutedEventArgs> PageChanged;
 

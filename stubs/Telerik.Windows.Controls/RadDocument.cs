@@ -20,10 +20,10 @@ namespace Telerik.Windows.Documents.Model
 
         private static readonly ConditionalWeakTable<object, DocumentElement> Wrappers = new ConditionalWeakTable<object, DocumentElement>();
 
-        private Padding sectionDefaultPageMargin = new Padding(96, 96, 96, 96);
-        private double paragraphDefaultSpacingBefore;
-        private double paragraphDefaultSpacingAfter = 12;
-        private double lineSpacing = 1;
+        private Padding _sectionDefaultPageMargin = new Padding(96, 96, 96, 96);
+        private double _paragraphDefaultSpacingBefore;
+        private double _paragraphDefaultSpacingAfter = 12;
+        private double _lineSpacing = 1;
 
         public RadDocument()
             : this(new W.FlowDocument())
@@ -61,12 +61,12 @@ namespace Telerik.Windows.Documents.Model
         {
             get
             {
-                return this.sectionDefaultPageMargin;
+                return _sectionDefaultPageMargin;
             }
 
             set
             {
-                this.sectionDefaultPageMargin = value;
+                _sectionDefaultPageMargin = value;
                 this.FlowDocument.PagePadding = new Thickness(value.Left, value.Top, value.Right, value.Bottom);
             }
         }
@@ -83,12 +83,12 @@ namespace Telerik.Windows.Documents.Model
         {
             get
             {
-                return this.paragraphDefaultSpacingBefore;
+                return _paragraphDefaultSpacingBefore;
             }
 
             set
             {
-                this.paragraphDefaultSpacingBefore = value;
+                _paragraphDefaultSpacingBefore = value;
                 this.ApplyParagraphSpacing();
             }
         }
@@ -97,28 +97,27 @@ namespace Telerik.Windows.Documents.Model
         {
             get
             {
-                return this.paragraphDefaultSpacingAfter;
+                return _paragraphDefaultSpacingAfter;
             }
 
             set
             {
-                this.paragraphDefaultSpacingAfter = value;
+                _paragraphDefaultSpacingAfter = value;
                 this.ApplyParagraphSpacing();
             }
         }
 
-        /// <summary>Line spacing as a multiple of the font's line height (1 = single).</summary>
+        /// <summary>Line spacing as a multiple of the font's line height; only held, the FlowDocument keeps single spacing.</summary>
         public double LineSpacing
         {
             get
             {
-                return this.lineSpacing;
+                return _lineSpacing;
             }
 
             set
             {
-                this.lineSpacing = value;
-                this.FlowDocument.LineHeight = value == 1 ? double.NaN : this.FlowDocument.FontSize * 1.15 * value;
+                _lineSpacing = value;
             }
         }
 
@@ -261,7 +260,7 @@ namespace Telerik.Windows.Documents.Model
         private void ApplyParagraphSpacing()
         {
             Style style = new Style(typeof(W.Paragraph));
-            style.Setters.Add(new Setter(W.Block.MarginProperty, new Thickness(0, this.paragraphDefaultSpacingBefore, 0, this.paragraphDefaultSpacingAfter)));
+            style.Setters.Add(new Setter(W.Block.MarginProperty, new Thickness(0, _paragraphDefaultSpacingBefore, 0, _paragraphDefaultSpacingAfter)));
             this.FlowDocument.Resources[typeof(W.Paragraph)] = style;
         }
     }
@@ -275,7 +274,7 @@ namespace Telerik.Windows.Documents.Model
 
     public class DocumentHistory
     {
-        public DocumentHistory()
+        internal DocumentHistory()
         {
             this.IsEnabled = true;
         }
@@ -286,26 +285,26 @@ namespace Telerik.Windows.Documents.Model
     /// <summary>The selection of a document: it acts on the rich-text box that shows the document.</summary>
     public class DocumentSelection
     {
-        private readonly RadDocument document;
+        private readonly RadDocument _document;
 
         internal DocumentSelection(RadDocument document)
         {
-            this.document = document;
+            _document = document;
         }
 
         public void SelectAll()
         {
-            if (this.document.Owner != null)
+            if (_document.Owner != null)
             {
-                this.document.Owner.SelectAll();
+                _document.Owner.SelectAll();
             }
         }
 
         public void Clear()
         {
-            if (this.document.Owner != null)
+            if (_document.Owner != null)
             {
-                this.document.Owner.Selection.Select(this.document.Owner.CaretPosition, this.document.Owner.CaretPosition);
+                _document.Owner.Selection.Select(_document.Owner.CaretPosition, _document.Owner.CaretPosition);
             }
         }
     }
@@ -316,7 +315,7 @@ namespace Telerik.Windows.Documents.Model
 
     public class HyperlinkClickedEventArgs : EventArgs
     {
-        public HyperlinkClickedEventArgs(string url)
+        internal HyperlinkClickedEventArgs(string url)
         {
             this.URL = url;
         }
@@ -338,17 +337,17 @@ namespace Telerik.Windows.Documents.Model
     /// <summary>The paragraph styles of a document, by name.</summary>
     public class StyleCollection
     {
-        private readonly Dictionary<string, StyleDefinition> styles = new Dictionary<string, StyleDefinition>();
+        private readonly Dictionary<string, StyleDefinition> _styles = new Dictionary<string, StyleDefinition>();
 
         public void Add(StyleDefinition style)
         {
-            this.styles[style.Name] = style;
+            _styles[style.Name] = style;
         }
 
         internal StyleDefinition Get(string name)
         {
             StyleDefinition style;
-            return name != null && this.styles.TryGetValue(name, out style) ? style : null;
+            return name != null && _styles.TryGetValue(name, out style) ? style : null;
         }
     }
 }
@@ -360,39 +359,39 @@ namespace Telerik.Windows.Documents
     /// <summary>The caret of a document: where a RadDocumentEditor inserts.</summary>
     public class DocumentPosition
     {
-        private readonly RadDocument document;
-        private W.TextPointer pointer;
+        private readonly RadDocument _document;
+        private W.TextPointer _pointer;
 
         internal DocumentPosition(RadDocument document)
         {
-            this.document = document;
+            _document = document;
         }
 
         internal W.TextPointer Pointer
         {
             get
             {
-                if (this.pointer == null || !this.document.FlowDocument.ContentStart.IsInSameDocument(this.pointer) || this.pointer.Paragraph == null)
+                if (_pointer == null || !_document.FlowDocument.ContentStart.IsInSameDocument(_pointer) || _pointer.Paragraph == null)
                 {
-                    this.Pointer = this.document.EnsureParagraph().ContentStart;
+                    this.Pointer = _document.EnsureParagraph().ContentStart;
                 }
 
-                return this.pointer;
+                return _pointer;
             }
 
             set
             {
-                this.pointer = value.GetPositionAtOffset(0, W.LogicalDirection.Forward);
+                _pointer = value.GetPositionAtOffset(0, W.LogicalDirection.Forward);
             }
         }
 
         public void MoveToLastPositionInDocument()
         {
-            this.document.EnsureParagraph();
-            W.TextPointer end = this.document.FlowDocument.ContentEnd.GetInsertionPosition(W.LogicalDirection.Backward);
+            _document.EnsureParagraph();
+            W.TextPointer end = _document.FlowDocument.ContentEnd.GetInsertionPosition(W.LogicalDirection.Backward);
             if (end.Paragraph == null)
             {
-                W.Paragraph last = RadDocument.Descendants(this.document.FlowDocument.Blocks).OfType<W.Paragraph>().Last();
+                W.Paragraph last = RadDocument.Descendants(_document.FlowDocument.Blocks).OfType<W.Paragraph>().Last();
                 end = last.ContentEnd;
             }
 

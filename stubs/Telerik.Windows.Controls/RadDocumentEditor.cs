@@ -128,18 +128,6 @@ namespace Telerik.Windows.Documents.Model
         public void InsertSectionBreak(SectionBreakType type)
         {
             W.FlowDocument flow = this.Document.FlowDocument;
-            if (!flow.Blocks.All(b => b is W.Section))
-            {
-                W.Section all = new W.Section();
-                foreach (W.Block block in flow.Blocks.ToList())
-                {
-                    flow.Blocks.Remove(block);
-                    all.Blocks.Add(block);
-                }
-
-                flow.Blocks.Add(all);
-            }
-
             W.Paragraph start = this.Caret.InsertParagraphBreak().Paragraph;
             FrameworkContentElement node = start;
             while (!(node.Parent is W.Section && ((W.Section)node.Parent).Parent == flow))

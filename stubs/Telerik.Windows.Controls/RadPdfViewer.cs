@@ -14,7 +14,7 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty CurrentPageNumberProperty = DependencyProperty.Register(
             "CurrentPageNumber", typeof(int), typeof(RadPdfViewer), new FrameworkPropertyMetadata(1, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
-        private PdfDocumentSource documentSource;
+        private PdfDocumentSource _documentSource;
 
         public RadPdfViewer()
         {
@@ -33,12 +33,12 @@ namespace Telerik.Windows.Controls
         {
             get
             {
-                return this.documentSource;
+                return _documentSource;
             }
 
             set
             {
-                this.documentSource = value;
+                _documentSource = value;
                 this.Content = value != null && value.Uri != null ? System.IO.Path.GetFileName(value.Uri.OriginalString) : null;
                 if (value != null)
                 {

@@ -3,7 +3,6 @@
 // the document is replaced and HyperlinkClicked with the link's URL; it prints with Print, holds a
 // spell checker and starts with a RichTextBoxUI.ContextMenu.
 using System;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -16,8 +15,8 @@ namespace Telerik.Windows.Controls
 {
     public class RadRichTextBox : RichTextBox
     {
-        private RadDocument document;
-        private bool replacingDocument;
+        private RadDocument _document;
+        private bool _replacingDocument;
 
         public RadRichTextBox()
         {
@@ -30,7 +29,7 @@ namespace Telerik.Windows.Controls
             this.AddHandler(Hyperlink.RequestNavigateEvent, new System.Windows.Navigation.RequestNavigateEventHandler((s, e) => e.Handled = true));
             this.TextChanged += (s, e) =>
             {
-                if (!this.replacingDocument && this.DocumentContentChanged != null)
+                if (!_replacingDocument && this.DocumentContentChanged != null)
                 {
                     this.DocumentContentChanged(this, EventArgs.Empty);
                 }
@@ -39,37 +38,39 @@ namespace Telerik.Windows.Controls
 
         public event EventHandler DocumentContentChanged;
 
-        public event EventHandler DocumentChanged;
+        internal event EventHandler DocumentChanged;
 
         public event EventHandler<HyperlinkClickedEventArgs> HyperlinkClicked;
 
+#pragma warning disable 67
         /// <summary>Raised before a comment is shown; WPF documents hold no comments, so it never is.</summary>
         public event EventHandler<CommentShowingEventArgs> CommentShowing;
+#pragma warning restore 67
 
         public new RadDocument Document
         {
             get
             {
-                return this.document;
+                return _document;
             }
 
             set
             {
-                if (this.document != null)
+                if (_document != null)
                 {
-                    this.document.Owner = null;
+                    _document.Owner = null;
                 }
 
-                this.document = value ?? new RadDocument();
-                this.document.Owner = this;
-                this.replacingDocument = true;
+                _document = value ?? new RadDocument();
+                _document.Owner = this;
+                _replacingDocument = true;
                 try
                 {
-                    base.Document = this.document.FlowDocument;
+                    base.Document = _document.FlowDocument;
                 }
                 finally
                 {
-                    this.replacingDocument = false;
+                    _replacingDocument = false;
                 }
 
                 if (this.DocumentChanged != null)
@@ -99,7 +100,7 @@ namespace Telerik.Windows.Controls
             this.CaretPosition = link.ElementEnd;
         }
 
-        /// <summary>Prints the document (with its first section's footer at the foot of every page).</summary>
+        /// <summary>Prints a copy of the document laid out at the size of the chosen printer's page.</summary>
         public void Print(PrintSettings settings)
         {
             PrintDialog dialog = new PrintDialog();
@@ -108,14 +109,11 @@ namespace Telerik.Windows.Controls
                 return;
             }
 
-            FlowDocument copy = FlowXaml.Copy(this.document.FlowDocument);
+            FlowDocument copy = FlowXaml.Copy(_document.FlowDocument);
             copy.PageWidth = dialog.PrintableAreaWidth;
             copy.PageHeight = dialog.PrintableAreaHeight;
             copy.ColumnWidth = double.PositiveInfinity;
-            Telerik.Windows.Documents.Model.Section first = this.document.Sections.FirstOrDefault();
-            RadDocument footer = first != null && first.Footers.Default != null ? first.Footers.Default.Body : null;
-            string footerText = footer != null ? new TextRange(footer.FlowDocument.ContentStart, footer.FlowDocument.ContentEnd).Text.Trim() : null;
-            dialog.PrintDocument(new FooterPaginator(((IDocumentPaginatorSource)copy).DocumentPaginator, footerText), "Dokument");
+            dialog.PrintDocument(((IDocumentPaginatorSource)copy).DocumentPaginator, "Dokument");
         }
 
         private void OnHyperlinkClick(object sender, RoutedEventArgs e)

@@ -18,9 +18,9 @@ namespace Telerik.Windows.Documents.FormatProviders.Xaml
         public static readonly DependencyProperty RichTextBoxProperty = DependencyProperty.Register(
             "RichTextBox", typeof(RadRichTextBox), typeof(XamlDataProvider), new PropertyMetadata(null, OnRichTextBoxChanged));
 
-        private readonly XamlFormatProvider provider = new XamlFormatProvider();
-        private bool exporting;
-        private bool importing;
+        private readonly XamlFormatProvider _provider = new XamlFormatProvider();
+        private bool _exporting;
+        private bool _importing;
 
         public XamlDataProvider()
         {
@@ -44,7 +44,7 @@ namespace Telerik.Windows.Documents.FormatProviders.Xaml
         private static void OnXamlChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             XamlDataProvider provider = (XamlDataProvider)d;
-            if (!provider.exporting)
+            if (!provider._exporting)
             {
                 provider.Import();
             }
@@ -76,38 +76,38 @@ namespace Telerik.Windows.Documents.FormatProviders.Xaml
                 return;
             }
 
-            RadDocument document = this.provider.Import(this.Xaml);
+            RadDocument document = _provider.Import(this.Xaml);
             if (this.SetupDocument != null)
             {
                 this.SetupDocument(this, new SetupDocumentEventArgs(document));
             }
 
-            this.importing = true;
+            _importing = true;
             try
             {
                 this.RichTextBox.Document = document;
             }
             finally
             {
-                this.importing = false;
+                _importing = false;
             }
         }
 
         private void OnDocumentContentChanged(object sender, EventArgs e)
         {
-            if (this.importing)
+            if (_importing)
             {
                 return;
             }
 
-            this.exporting = true;
+            _exporting = true;
             try
             {
-                this.SetCurrentValue(XamlProperty, this.provider.Export(this.RichTextBox.Document));
+                this.SetCurrentValue(XamlProperty, _provider.Export(this.RichTextBox.Document));
             }
             finally
             {
-                this.exporting = false;
+                _exporting = false;
             }
         }
     }
@@ -119,7 +119,7 @@ namespace Telerik.Windows.Documents.FormatProviders
 
     public class SetupDocumentEventArgs : EventArgs
     {
-        public SetupDocumentEventArgs(RadDocument document)
+        internal SetupDocumentEventArgs(RadDocument document)
         {
             this.Document = document;
         }
