@@ -113,8 +113,9 @@ namespace Elrivik.Model
         {
             try
             {
-                string s = version.Replace(".", "");
-                int i = int.Parse(s);
+                // Each part keeps its place, so 2.6 counts as 2.6.0.0 and 1.0.2.42 stays below 2.4.0.0.
+                Version v = new Version(version);
+                int i = v.Major * 1000 + v.Minor * 100 + Math.Max(v.Build, 0) * 10 + Math.Max(v.Revision, 0);
                 return i;
             }
             catch (Exception ex)

@@ -209,7 +209,7 @@ namespace Elrivik.Model
         {
             get 
             {
-                GetLectureItemsLeft();
+                GetLectureItemsByNumber();
                 return lectureItems_left;
             }
             set { lectureItems_left = value; RaisePropertyChanged("LectureItems_left"); }
@@ -237,7 +237,7 @@ namespace Elrivik.Model
         {
             get 
             {
-                GetLectureItemsRight();
+                GetLectureItemsByNumber();
                 return lectureItems_right;
             }
             set { lectureItems_right = value; RaisePropertyChanged("LectureItems_right"); }
@@ -290,7 +290,9 @@ namespace Elrivik.Model
             get { return lectureItems; }
             set 
             { 
+                if (lectureItems != null) lectureItems.CollectionChanged -= LectureItems_CollectionChanged;
                 lectureItems = value;
+                if (lectureItems != null) lectureItems.CollectionChanged += LectureItems_CollectionChanged;
                 GetLectureItemsByNumber();
                 
                 RaisePropertyChanged("LectureItems_left");
@@ -457,9 +459,9 @@ namespace Elrivik.Model
             this.ttdetails = new ObservableCollection<TTableDetail>();
             author = new Author();
             LectureItems = new ObservableCollection<LectureItem>();
+            User u = new User();
             if (File.Exists(localapppath))
             {
-                User u = new User();
                 try
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(User));
@@ -473,7 +475,7 @@ namespace Elrivik.Model
                 {
                     System.Windows.Forms.MessageBox.Show("Kann Datei mit Benutzereinstellungen nicht laden");
                 }
-                    this.LectureItems.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(LectureItems_CollectionChanged);
+            }
                     _bookBinding = new BookBinding("Classic Binding", false, "", "", "");
 
                     this.Author.Salutation = u.Salutation;
@@ -566,7 +568,6 @@ namespace Elrivik.Model
                     }
                     
 
-            }
         }
 
         private void LectureItems_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)

@@ -191,7 +191,7 @@ namespace Elrivik.VievModel
 
         /// <summary>
         /// Deserializes the whole BookBase from the data file and replaces _baseLevel with it. Any
-        /// failure shows the load error dialog and returns null instead of throwing.
+        /// failure shows the load error dialog and returns an empty list instead of throwing.
         /// </summary>
         private ObservableCollection<BookRegistar> GetRegistars()
         {
@@ -210,7 +210,7 @@ namespace Elrivik.VievModel
                 ErrorWindow w = new ErrorWindow(Prevod.Greska, Prevod.Greska_Ucitavanje_podataka);
                 w.Owner = Application.Current.MainWindow;
                 w.ShowDialog();
-                return null;
+                return new ObservableCollection<BookRegistar>();
             }
         }
 
@@ -729,7 +729,7 @@ namespace Elrivik.VievModel
                     Book.Created = doc.Root.Element("BookCreated").Value;
                     Book.DeveloperId = doc.Root.Element("BookDeveloperId").Value;
                     Book.EndUserId = doc.Root.Element("BookEndUserId").Value;
-                    if (Book.Programversion != null)
+                    if (doc.Root.Element("Programversion") != null)
                     {
 
                         Book.Programversion = doc.Root.Element("Programversion").Value;
@@ -874,6 +874,7 @@ namespace Elrivik.VievModel
         private void SavebaseLevel()
         {
             string savePath = localdatapath;
+            Directory.CreateDirectory(Path.GetDirectoryName(savePath));
             XmlSerializer xml = new XmlSerializer(_baseLevel.GetType());
 
             using (StreamWriter tr = new StreamWriter(savePath))

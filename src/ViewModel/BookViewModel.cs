@@ -52,7 +52,6 @@ namespace Elrivik.ViewModel
         private string _playPassword;
         private string _editPassword;
         private string _reserved1;
-        private ObservableCollection<TemplateBookPage> prolaz;
         private ObservableCollection<TemplateBookPage> _pages;
         private ObservableCollection<Author> _authors;
         private ObservableCollection<TTFile> _ttfiles;
@@ -286,7 +285,8 @@ namespace Elrivik.ViewModel
         public BookViewModel(string name)
         {
             // This goes through the BookName setter, and so does Description below. Both notify
-            // MainBookViewModel, unlike the fields set directly beside them.
+            // MainBookViewModel, unlike the fields set directly beside them, so the not-dirty
+            // message at the end lets a new book start clean.
             this.BookName = name;
             this._created = System.DateTime.Now.ToString();
             this._bookId = Guid.NewGuid().ToString();
@@ -337,6 +337,7 @@ namespace Elrivik.ViewModel
                 p.PageNumber = this.Pages.IndexOf(p) + 1;
             }
             Messenger.Default.Register<string>(this, Pozovi);
+            Messenger.Default.Send<string, MainBookViewModel>("SetIsBookNotDirty");
         }
 
         private void Initialsettings()
@@ -400,9 +401,9 @@ namespace Elrivik.ViewModel
                     T.Dispose();
                 }
             }
-            if (prolaz != null)
+            if (_pages != null)
             {
-                foreach (TemplateBookPage T in prolaz)
+                foreach (TemplateBookPage T in _pages)
                 {
                     T.Dispose();
                 }

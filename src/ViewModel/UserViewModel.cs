@@ -488,12 +488,11 @@ namespace Elrivik.ViewModel
             {
                 // Code runs "for real"
                 localapppath = System.IO.Path.Combine(localapppath, "Lanvarel\\MBM\\user.xml");
-                // If the file exists, the settings are loaded and the title font is taken from
-                // them. Otherwise a new User starts with the default lecture item categories and
-                // TitleFont stays unset.
-                if (System.IO.File.Exists(localapppath))
+                // If the file exists and can be read, the settings are loaded and the title font is
+                // taken from them. Otherwise a new User starts with the default lecture item
+                // categories and TitleFont stays unset.
+                if (System.IO.File.Exists(localapppath) && LoadfromUserSettingsXML(localapppath) != null)
                 {
-                    _user = LoadfromUserSettingsXML(localapppath);
                     DisplayName = "Benutzer-Einstellungen";
                     TitleFont = User.TitleFont;
                 }
@@ -636,13 +635,14 @@ namespace Elrivik.ViewModel
         }
 
         /// <summary>
-        /// Discards unsaved edits by reloading the file. With no file yet, nothing is reverted.
+        /// Discards unsaved edits by reloading the file. With no file yet, or one that can't be
+        /// read, nothing is reverted.
         /// </summary>
         private void CancelExecute()
         {
             if (File.Exists(localapppath))
             {
-                _user = LoadfromUserSettingsXML(localapppath);
+                User = LoadfromUserSettingsXML(localapppath) ?? _user;
                 DisplayName = "Benutzer-Einstellungen";
             }
         }
@@ -651,15 +651,15 @@ namespace Elrivik.ViewModel
             return true;
         }
         /// <summary>
-        /// After writing, the file is read back, so _user becomes the deserialized copy rather than
-        /// the instance that was edited.
+        /// After writing, the file is read back, so User becomes the deserialized copy rather than
+        /// the instance that was edited, and the view is told to show it.
         /// </summary>
         private void SaveExecute()
         {
             SaveToUserXML(User);
             if (File.Exists(localapppath))
             {
-                _user = LoadfromUserSettingsXML(localapppath);
+                User = LoadfromUserSettingsXML(localapppath) ?? _user;
                 DisplayName = "Benutzer-Einstellungen";
             }
         }
@@ -737,6 +737,7 @@ namespace Elrivik.ViewModel
         private void EditLectureItemExecute()
         {
             LectureItem = SelectedLectureItem;
+            IsAddingLectureItem = false;
             TempName = LectureItem.Name;
             TempDescription = LectureItem.Description;
             Title1 = "Didaktisches Lektionsthema bearbeiten";
@@ -765,7 +766,7 @@ namespace Elrivik.ViewModel
                 IsAddingLectureItem = false;
                 if (_user.LectureItems.Count > 0)
                 {
-                    selectedLectureItem = _user.LectureItems[_user.LectureItems.Count - 1];
+                    SelectedLectureItem = _user.LectureItems[_user.LectureItems.Count - 1];
                 }
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Linq;
+using Elrivik.Model;
 using MbmApi;
 using Xunit;
 
@@ -26,6 +27,14 @@ namespace Elrivik.Tests
             Assert.Equal(string.Empty, Kripto.Crypt(null));
             Assert.Equal(string.Empty, Kripto.Decrypt(string.Empty));
             Assert.Equal(string.Empty, Kripto.Decrypt(null));
+        }
+
+        [Fact]
+        public void HeaderIsEncryptedFromVersion25On()
+        {
+            // Books from 2.5 on have encrypted headers; the reader compares the version with 2500.
+            Assert.True(Globals.BookVersion("2.6") >= 2500);
+            Assert.True(Globals.BookVersion("1.0.2.42") < 2500);
         }
     }
 }
