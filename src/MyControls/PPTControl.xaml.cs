@@ -31,6 +31,10 @@ namespace Elrivik.MyControls
 
         private string newXPSDocumentName;
 
+        // The XPS file now shown. The viewer reads its pages from it, so it stays open until the
+        // next conversion replaces it.
+        private XpsDocument xpsDocument;
+
 
 
         public PPTControl()
@@ -84,6 +88,9 @@ namespace Elrivik.MyControls
 
             XpsDocument xpsDoc = new XpsDocument(xpsFilePath, FileAccess.Read);
             viewer.Document = xpsDoc.GetFixedDocumentSequence();
+            if (xpsDocument != null)
+                xpsDocument.Close();
+            xpsDocument = xpsDoc;
         }
 
         private void ConvertPptxDocToXPSDoc(string ppDocName, string xpsDocName)
@@ -128,6 +135,8 @@ namespace Elrivik.MyControls
             catch (Exception ex)
             {
                 Console.WriteLine("Exception: " + ex.Message);
+                // Without the XPS file there is nothing to show, so the caller gets the failure.
+                throw;
             }
             finally
             {

@@ -57,6 +57,8 @@ namespace Elrivik.MyControls
                 finally
                 {
                     if (graphics != null) ((IDisposable) graphics).Dispose();
+                    // The image sources hold their own copies, so the bitmap is released each tick.
+                    screen.Dispose();
                 }
             }
             catch (Exception)

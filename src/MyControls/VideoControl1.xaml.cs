@@ -11,6 +11,8 @@ namespace Elrivik.MyControls
     public partial class VideoControl1 : UserControl
     {
         DispatcherTimer _timer = new DispatcherTimer();
+        // True while the timer moves the slider, so that move does not seek the player.
+        bool timerIsMovingSlider = false;
         Storyboard FadeIn, FadeOut;
         public VideoControl1()
         {
@@ -22,11 +24,18 @@ namespace Elrivik.MyControls
             _timer.Interval = TimeSpan.FromMilliseconds(1000);
             _timer.Tick += new EventHandler(ticktock);
             _timer.Start();
+            // The timer ticks only while the control is shown, so a removed control is not kept
+            // alive by the dispatcher.
+            this.Loaded += (s, e) => _timer.Start();
+            this.Unloaded += (s, e) => _timer.Stop();
         }
         private void ticktock(object sender, EventArgs e)
         {
-            // Setting Value raises ValueChanged, so each tick also runs SeekToMediaPosition.
+            // Setting Value raises ValueChanged; the flag keeps SeekToMediaPosition from seeking
+            // the player to the position it already has.
+            timerIsMovingSlider = true;
             videoslider.Value = Video1.Position.TotalMilliseconds;
+            timerIsMovingSlider = false;
         }
 
         private void IsPlaying(bool flag)
@@ -91,6 +100,8 @@ namespace Elrivik.MyControls
 
         private void SeekToMediaPosition(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
+            if (timerIsMovingSlider)
+                return;
             // The cast drops fractional milliseconds: 90500.7 becomes 90500, a seek to 1:30.5.
             int SliderValue = (int)videoslider.Value;
 
@@ -102,8 +113,12 @@ namespace Elrivik.MyControls
 
         private void Element_MediaOpened(object sender, RoutedEventArgs e)
         {
-            // NaturalDuration.TimeSpan throws when the media reports no time span.
-            videoslider.Maximum = Video1.NaturalDuration.TimeSpan.TotalMilliseconds;
+            // NaturalDuration.TimeSpan throws when the media reports no time span, such as a live
+            // stream; then Maximum keeps its earlier value.
+            if (Video1.NaturalDuration.HasTimeSpan)
+            {
+                videoslider.Maximum = Video1.NaturalDuration.TimeSpan.TotalMilliseconds;
+            }
         }
 
         private void Element_MediaEnded(object sender, RoutedEventArgs e)

@@ -1093,7 +1093,7 @@ namespace Elrivik.PageTemplates
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = Prevod.OFD_FilterSlike;
 
-            if (Properties.Settings.Default.DefaultImagesFolder != string.Empty || Properties.Settings.Default.DefaultImagesFolder != null)
+            if (Properties.Settings.Default.DefaultImagesFolder != string.Empty && Properties.Settings.Default.DefaultImagesFolder != null)
                 ofd.InitialDirectory = Properties.Settings.Default.DefaultImagesFolder;
 
             bool? result = ofd.ShowDialog();
@@ -1338,7 +1338,7 @@ namespace Elrivik.PageTemplates
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = Prevod.OFD_FilterVideo;
 
-            if (Properties.Settings.Default.DefaultMultimediaFolder != string.Empty || Properties.Settings.Default.DefaultMultimediaFolder != null)
+            if (Properties.Settings.Default.DefaultMultimediaFolder != string.Empty && Properties.Settings.Default.DefaultMultimediaFolder != null)
                 ofd.InitialDirectory = Properties.Settings.Default.DefaultMultimediaFolder;
 
             bool? result = ofd.ShowDialog();
@@ -1741,7 +1741,7 @@ namespace Elrivik.PageTemplates
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = Prevod.OFD_PDF_Filter;
 
-            if (Properties.Settings.Default.DefaultPdfFolder != string.Empty || Properties.Settings.Default.DefaultPdfFolder != null)
+            if (Properties.Settings.Default.DefaultPdfFolder != string.Empty && Properties.Settings.Default.DefaultPdfFolder != null)
                 ofd.InitialDirectory = Properties.Settings.Default.DefaultPdfFolder;
 
             if (ofd.ShowDialog().GetValueOrDefault() == true)

@@ -84,8 +84,9 @@ namespace Elrivik.PageTemplates
         }
 
         /// <summary>
-        /// stream must not be null, because it is flushed before the try block. It is closed only
-        /// after the PDF finishes loading. If pdfpath is empty, this control never closes it.
+        /// stream must not be null, because it is flushed before the try block. It is closed
+        /// after the PDF finishes loading, or when the path cannot be opened. If pdfpath is empty,
+        /// this control never closes it.
         /// </summary>
         public UC_Pdf_1(string pdfpath, System.IO.Stream stream)
         {
@@ -125,6 +126,7 @@ namespace Elrivik.PageTemplates
                 }
                 catch (Exception ex)
                 {
+                    stream.Close();
                     MessageBox.Show(ex.ToString());
                 }
             

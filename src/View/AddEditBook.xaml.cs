@@ -503,12 +503,12 @@ namespace Elrivik.View
             knjiga.Reverse();
             pages.Reverse();
 
-            // We will write all Visuals to the same queue
-            XpsDocumentWriter xpsdocx = PrintQueue.CreateXpsDocumentWriter(printQueue);
-            // Visuals have to be written in a batch
-            VisualsToXpsDocument vtxd = (VisualsToXpsDocument) xpsdocx.CreateVisualsCollator();
             try
             {
+                // We will write all Visuals to the same queue
+                XpsDocumentWriter xpsdocx = PrintQueue.CreateXpsDocumentWriter(printQueue);
+                // Visuals have to be written in a batch
+                VisualsToXpsDocument vtxd = (VisualsToXpsDocument) xpsdocx.CreateVisualsCollator();
                 vtxd.BeginBatchWrite();
                 knjiga.ForEach(visual =>
                 {
@@ -525,9 +525,8 @@ namespace Elrivik.View
             }
             catch (Exception ex)
             {
-                // An error inside the try is only shown, and the pages are restored below either
-                // way. An exception thrown before the try, for example while creating the XPS
-                // writer, skips RestoreBook and leaves Book.Pages empty.
+                // An error inside the try, including one while creating the XPS writer, is only
+                // shown, and the pages are restored below either way.
                 MessageBox.Show(ex.ToString());
             }
             
@@ -744,7 +743,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
@@ -761,7 +760,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     if (pages.IndexOf(page) < pages.Count - 1)
@@ -789,7 +788,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
@@ -804,7 +803,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     if (pages.IndexOf(page) < pages.Count - 1)
@@ -924,7 +923,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.MMControl1.ImagePath));
+                    if (!string.IsNullOrEmpty(page.MMControl1.ImagePath)) editor.InsertTable(InsertPictureInTable(page.MMControl1.ImagePath));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
@@ -941,7 +940,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.MMControl1.ImagePath));
+                    if (!string.IsNullOrEmpty(page.MMControl1.ImagePath)) editor.InsertTable(InsertPictureInTable(page.MMControl1.ImagePath));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     if (pages.IndexOf(page) < pages.Count - 1)
@@ -1118,9 +1117,9 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
-                    editor.InsertTable(InsertPictureInTable(page.Image2));
+                    if (!string.IsNullOrEmpty(page.Image2)) editor.InsertTable(InsertPictureInTable(page.Image2));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     if (pages.IndexOf(page) < pages.Count - 1)
                     {
@@ -1132,7 +1131,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     editor.InsertTable(InsertPicture2(page.Image2, page.Image3));
@@ -1147,7 +1146,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertTable(InsertPicture3(page.Image2, page.Image3, page.Image4));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
@@ -1163,7 +1162,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     editor.InsertTable(InsertPicture2(page.Image1, page.Image2));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
-                    editor.InsertTable(InsertPictureInTable(page.Image3));
+                    if (!string.IsNullOrEmpty(page.Image3)) editor.InsertTable(InsertPictureInTable(page.Image3));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     if (pages.IndexOf(page) < pages.Count - 1)
                     {
@@ -1205,7 +1204,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     editor.InsertTable(InsertPicture3(page.Image1, page.Image2, page.Image3));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
-                    editor.InsertTable(InsertPictureInTable(page.Image4));
+                    if (!string.IsNullOrEmpty(page.Image4)) editor.InsertTable(InsertPictureInTable(page.Image4));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     if (pages.IndexOf(page) < pages.Count - 1)
                     {
@@ -1540,7 +1539,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
@@ -1557,7 +1556,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     if (pages.IndexOf(page) < pages.Count - 1)
@@ -1585,7 +1584,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
@@ -1600,7 +1599,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     if (pages.IndexOf(page) < pages.Count - 1)
@@ -1727,7 +1726,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     // MMPAGE4 has the picture above the text. MMPAGE4_M reverses that order
                     // instead of changing sides.
-                    editor.InsertTable(InsertPictureInTable(page.MMControl1.ImagePath));
+                    if (!string.IsNullOrEmpty(page.MMControl1.ImagePath)) editor.InsertTable(InsertPictureInTable(page.MMControl1.ImagePath));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
@@ -1744,7 +1743,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     InsertText(editor, page.Rtf1);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.MMControl1.ImagePath));
+                    if (!string.IsNullOrEmpty(page.MMControl1.ImagePath)) editor.InsertTable(InsertPictureInTable(page.MMControl1.ImagePath));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     if (pages.IndexOf(page) < pages.Count - 1)
@@ -1930,9 +1929,9 @@ namespace Elrivik.View
                     // In PICx_y the numbers are the picture counts of the first and second rows.
                     // One picture uses InsertPictureInTable, two use InsertPicture2, and three use
                     // InsertPicture3. PIC3_3_3 has three rows of three.
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
-                    editor.InsertTable(InsertPictureInTable(page.Image2));
+                    if (!string.IsNullOrEmpty(page.Image2)) editor.InsertTable(InsertPictureInTable(page.Image2));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     if (pages.IndexOf(page) < pages.Count - 1)
                     {
@@ -1944,7 +1943,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertParagraph();
                     editor.InsertTable(InsertPicture2(page.Image2, page.Image3));
@@ -1959,7 +1958,7 @@ namespace Elrivik.View
                 {
                     InsertText(editor, page.HeaderText);
                     editor.InsertParagraph();
-                    editor.InsertTable(InsertPictureInTable(page.Image1));
+                    if (!string.IsNullOrEmpty(page.Image1)) editor.InsertTable(InsertPictureInTable(page.Image1));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     editor.InsertTable(InsertPicture3(page.Image2, page.Image3, page.Image4));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
@@ -1975,7 +1974,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     editor.InsertTable(InsertPicture2(page.Image1, page.Image2));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
-                    editor.InsertTable(InsertPictureInTable(page.Image3));
+                    if (!string.IsNullOrEmpty(page.Image3)) editor.InsertTable(InsertPictureInTable(page.Image3));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     if (pages.IndexOf(page) < pages.Count - 1)
                     {
@@ -2017,7 +2016,7 @@ namespace Elrivik.View
                     editor.InsertParagraph();
                     editor.InsertTable(InsertPicture3(page.Image1, page.Image2, page.Image3));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
-                    editor.InsertTable(InsertPictureInTable(page.Image4));
+                    if (!string.IsNullOrEmpty(page.Image4)) editor.InsertTable(InsertPictureInTable(page.Image4));
                     editor.Document.CaretPosition.MoveToLastPositionInDocument();
                     if (pages.IndexOf(page) < pages.Count - 1)
                     {
@@ -2384,7 +2383,7 @@ namespace Elrivik.View
             doctable.PreferredWidth = new TableWidthUnit(width);
             doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.30));
             doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.40));
-            doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.30));
+            doctable.SetGridColumnWidth(2, new TableWidthUnit(width * 0.30));
             doctable.Borders = new TableBorders(new Border(BorderStyle.Single));
             TableCell celltext = doctable.Rows.First.Cells.First();
             TableCell cellimage = doctable.Rows.First.Cells.Skip(1).First();
@@ -2940,9 +2939,9 @@ namespace Elrivik.View
             }
         }
         /// <summary>
-        /// Returns null for a null or empty path, and every caller passes the result straight to
-        /// editor.InsertTable. Otherwise it returns a bordered one-cell table with the picture
-        /// centered.
+        /// Returns null for a null or empty path, so every caller skips such a path instead of
+        /// passing null to editor.InsertTable. Otherwise it returns a bordered one-cell table with
+        /// the picture centered.
         /// </summary>
         private Table InsertPictureInTable(string path)
         {

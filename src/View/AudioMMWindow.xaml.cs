@@ -11,6 +11,9 @@ namespace Elrivik.View
     {
         Storyboard FadeIn;
         Storyboard FadeOut;
+        DispatcherTimer _timer = new DispatcherTimer();
+        // True while the timer moves the slider, so that move does not seek the player.
+        bool timerIsMovingSlider = false;
 
         public AudioMMWindow()
         {
@@ -22,11 +25,16 @@ namespace Elrivik.View
             // Closed stops playback and releases the media.
             this.Loaded += new RoutedEventHandler(MMWindow_Loaded);
             this.Closed += new EventHandler(MMWindow_Closed);       
+            // The slider counts milliseconds and follows the playback once a second.
+            _timer.Interval = TimeSpan.FromMilliseconds(1000);
+            _timer.Tick += new EventHandler(ticktock);
+            _timer.Start();
 
         }
 
         void MMWindow_Closed(object sender, EventArgs e)
         {
+            _timer.Stop();
             Video1.Stop();
             Video1.Close();
             
@@ -34,7 +42,9 @@ namespace Elrivik.View
 
         void ticktock(object sender, EventArgs e) 
         {
+            timerIsMovingSlider = true;
             this.videoslider.Value = Video1.Position.TotalMilliseconds;
+            timerIsMovingSlider = false;
         }
         void MMWindow_Loaded(object sender, RoutedEventArgs e)
         {
@@ -99,12 +109,16 @@ namespace Elrivik.View
         }
         /// <summary>
         /// The slider works in milliseconds: 3 min 20 s gives Maximum 200000.
-        /// NaturalDuration.TimeSpan throws if the media has no known duration.
+        /// NaturalDuration.TimeSpan throws if the media has no known duration; then Maximum
+        /// keeps its earlier value.
         /// </summary>
         private void Element_MediaOpened(object sender, RoutedEventArgs e)
         {
             videoslider.Minimum = 0;
-            videoslider.Maximum = Video1.NaturalDuration.TimeSpan.TotalMilliseconds;
+            if (Video1.NaturalDuration.HasTimeSpan)
+            {
+                videoslider.Maximum = Video1.NaturalDuration.TimeSpan.TotalMilliseconds;
+            }
             Video1.Play();
             btnPlay.Content = this.FindResource("Pause");
         }
@@ -114,11 +128,13 @@ namespace Elrivik.View
             btnPlay.Content = this.FindResource("Play");
         }
         /// <summary>
-        /// Every slider change seeks, including the reset to 0 in btnStop_Click. The value is
-        /// truncated to whole milliseconds: 90500.7 seeks to 90500 ms.
+        /// Every slider change seeks, including the reset to 0 in btnStop_Click, except the
+        /// timer's. The value is truncated to whole milliseconds: 90500.7 seeks to 90500 ms.
         /// </summary>
         private void SeekToMediaPosition(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
+            if (timerIsMovingSlider)
+                return;
             int SliderValue = (int)videoslider.Value;
 
             // Overloaded constructor takes the arguments as days, hours, minutes, seconds, milliseconds.

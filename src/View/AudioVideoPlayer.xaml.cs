@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
+using System.Windows.Threading;
 
 namespace Elrivik.View
 {
@@ -10,6 +11,9 @@ namespace Elrivik.View
     {
         private Storyboard FadeIn;
         private Storyboard FadeOut;
+        private DispatcherTimer _timer = new DispatcherTimer();
+        // True while the timer moves the slider, so that move does not seek the player.
+        private bool timerIsMovingSlider = false;
         public AudioVideoPlayer()
         {
             this.InitializeComponent();
@@ -19,6 +23,10 @@ namespace Elrivik.View
              FadeOut = (Storyboard)LayoutRoot.Resources["FadeOut"];
              this.Loaded += new RoutedEventHandler(MMWindow_Loaded);
              this.Closed += new EventHandler(MMWindow_Closed);
+             // The slider counts milliseconds and follows the playback once a second.
+             _timer.Interval = TimeSpan.FromMilliseconds(1000);
+             _timer.Tick += new EventHandler(ticktock);
+             _timer.Start();
         }
 
         /// <summary>
@@ -27,6 +35,7 @@ namespace Elrivik.View
         /// </summary>
         void MMWindow_Closed(object sender, EventArgs e)
         {
+            _timer.Stop();
             Video1.Stop();
             Video1.Close();
           
@@ -34,7 +43,9 @@ namespace Elrivik.View
 
         private void ticktock(object sender, EventArgs e)
         {
+            timerIsMovingSlider = true;
             videoslider.Value = Video1.Position.TotalMilliseconds;;
+            timerIsMovingSlider = false;
         }
       
         void MMWindow_Loaded(object sender, RoutedEventArgs e)
@@ -124,6 +135,9 @@ namespace Elrivik.View
 
         private void SeekToMediaPosition(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
+            // The timer's own slider updates do not seek.
+            if (timerIsMovingSlider)
+                return;
             // The slider value is in milliseconds, and the cast drops the fraction, so 1500.7
             // seeks to 1.5 seconds.
             int SliderValue = (int)videoslider.Value;

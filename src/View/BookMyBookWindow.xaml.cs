@@ -112,7 +112,7 @@ namespace Elrivik.View
             OpenFileDialog openDialog = new OpenFileDialog();
             openDialog.Filter = Elrivik.Resources.Prevod.OFD_Filter_All;
 
-            if (Properties.Settings.Default.DefaultPackAndGoFolder != string.Empty ||
+            if (Properties.Settings.Default.DefaultPackAndGoFolder != string.Empty &&
                 Properties.Settings.Default.DefaultPackAndGoFolder != null)
             {
                 openDialog.InitialDirectory = Properties.Settings.Default.DefaultPackAndGoFolder;
@@ -136,12 +136,12 @@ namespace Elrivik.View
                     fileName = openDialog.FileName;
                     IsBusy = true;
 
-                    String ext = System.IO.Path.GetExtension(fileName);
+                    String ext = System.IO.Path.GetExtension(fileName).ToLowerInvariant();
 
 
 
-                    // The match is case-sensitive. Any other extension, including ".MBKX", is read
-                    // as a plain index XML file.
+                    // The match ignores case. Any other extension is read as a plain index XML
+                    // file.
                     if (ext == ".mbkx") //UZMI INFO IZ OTVORENIH
                     {
                         //STREAMOVI
@@ -270,8 +270,8 @@ namespace Elrivik.View
                                     txtBookName.Text = Book.BookName;
                                     txtBookDescription.Text = Book.Description;
                                     tbkImagePath.Text = string.Empty;
-                                    // Only the zipped branch ticks IsPacked. The plain-file branch
-                                    // does not set it.
+                                    // The zipped branch ticks IsPacked and the plain-file branch
+                                    // unticks it.
                                     chkIsPacked.IsChecked = true;
                                     chkfreetoEdit.IsChecked = Book.FreeToEdit;
                                     chkFreeToPlay.IsChecked = Book.FreeToPlay;
@@ -394,6 +394,7 @@ namespace Elrivik.View
                             txtBookName.Text = Book.BookName;
                             txtBookDescription.Text = Book.Description;
                             tbkImagePath.Text = string.Empty;
+                            chkIsPacked.IsChecked = false;
                             chkfreetoEdit.IsChecked = Book.FreeToEdit;
                             chkFreeToPlay.IsChecked = Book.FreeToPlay;
                             tbkCreated.Text = Book.Created;
@@ -430,6 +431,8 @@ namespace Elrivik.View
                     ionWindow.Owner = Application.Current.MainWindow;
                     ionWindow.ShowDialog();
                 }
+                // No worker runs the import, so the window is marked free again here.
+                IsBusy = false;
 
             }
             
@@ -490,7 +493,7 @@ namespace Elrivik.View
         {
             OpenFileDialog openDialog = new OpenFileDialog();
             openDialog.Filter = Elrivik.Resources.Prevod.OFD_FilterSlike;
-            if (Properties.Settings.Default.DefaultImagesFolder != string.Empty ||
+            if (Properties.Settings.Default.DefaultImagesFolder != string.Empty &&
                 Properties.Settings.Default.DefaultImagesFolder != null)
             {
                 openDialog.InitialDirectory = Properties.Settings.Default.DefaultImagesFolder;

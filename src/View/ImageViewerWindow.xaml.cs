@@ -82,7 +82,7 @@ namespace Elrivik.View
 
             SFD.Filter = Elrivik.Resources.Prevod.OFD_FilterSlike;
 
-            if (Elrivik.Properties.Settings.Default.DefaultImagesFolder != string.Empty || Elrivik.Properties.Settings.Default.DefaultImagesFolder != null)
+            if (Elrivik.Properties.Settings.Default.DefaultImagesFolder != string.Empty && Elrivik.Properties.Settings.Default.DefaultImagesFolder != null)
             {
                 SFD.InitialDirectory = Elrivik.Properties.Settings.Default.DefaultImagesFolder;
             }

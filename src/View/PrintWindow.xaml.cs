@@ -50,6 +50,7 @@ namespace Elrivik.View
             Stream dictionaryStream = App.GetResourceStream(new Uri("/Elrivik;component/de-DE.tdf", UriKind.RelativeOrAbsolute)).Stream;
             RadDictionary dictionary = new RadDictionary();
             dictionary.Load(dictionaryStream);
+            dictionaryStream.Dispose();
 
             ((DocumentSpellChecker)radRichTextBox.SpellChecker).AddDictionary(dictionary, new System.Globalization.CultureInfo("de-DE"));
             radRichTextBox.SpellChecker.SpellCheckingCulture = new System.Globalization.CultureInfo("de-DE");
@@ -80,7 +81,7 @@ namespace Elrivik.View
             SFD.DefaultExt = ".mbkp";
             SFD.Title = "Erstellt Lektionsdatei (.mbkp)";
             SFD.Filter = "Lektions-Dateien (.mbkp)|*.mbkp";
-            if (Elrivik.Properties.Settings.Default.DefaultPageFolder != string.Empty || Elrivik.Properties.Settings.Default.DefaultPageFolder != null)
+            if (Elrivik.Properties.Settings.Default.DefaultPageFolder != string.Empty && Elrivik.Properties.Settings.Default.DefaultPageFolder != null)
             {
                 SFD.InitialDirectory = Elrivik.Properties.Settings.Default.DefaultPageFolder;
             }

@@ -72,7 +72,7 @@ namespace Elrivik.View
               return;
           }
 
-          string extension = System.IO.Path.GetExtension(filetextbox.Text);
+          string extension = System.IO.Path.GetExtension(filetextbox.Text).ToLowerInvariant();
 
           int id = ((ActionType)comboAction.SelectedItem).ActionId;
           string strActionId = ((ActionType)comboAction.SelectedItem).Name;
@@ -108,7 +108,7 @@ namespace Elrivik.View
           OpenFileDialog dlg = new OpenFileDialog();
           dlg.Filter = Elrivik.Resources.Prevod.OFD_FilterSlike;
 
-          if (Properties.Settings.Default.DefaultImagesFolder != string.Empty || Properties.Settings.Default.DefaultImagesFolder != null)
+          if (Properties.Settings.Default.DefaultImagesFolder != string.Empty && Properties.Settings.Default.DefaultImagesFolder != null)
           {
               dlg.InitialDirectory = Properties.Settings.Default.DefaultImagesFolder;
           }

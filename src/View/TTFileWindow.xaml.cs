@@ -91,7 +91,7 @@ namespace Elrivik.View
             // ArgumentException when it is set.
             ofd.Filter = Elrivik.Resources.Prevod.OFD_FilterSlike;
 
-            if (Properties.Settings.Default.DefaultImagesFolder != string.Empty || Properties.Settings.Default.DefaultImagesFolder != null)
+            if (Properties.Settings.Default.DefaultImagesFolder != string.Empty && Properties.Settings.Default.DefaultImagesFolder != null)
             {
                 ofd.InitialDirectory = Properties.Settings.Default.DefaultImagesFolder;
             }
