@@ -24,7 +24,7 @@ namespace Elrivik.ViewModel
             saveFileDialog.DefaultExt = ".mbkp";
             saveFileDialog.Title = "Erstellt Lektionsdatei (.mbkp)";
             saveFileDialog.Filter = "Lektions-Dateien (.mbkp)|*.mbkp";
-            if (Settings.Default.DefaultPageFolder != string.Empty || Settings.Default.DefaultPageFolder != null)
+            if (Settings.Default.DefaultPageFolder != string.Empty && Settings.Default.DefaultPageFolder != null)
             {
                 saveFileDialog.InitialDirectory = Settings.Default.DefaultPageFolder;
             }
@@ -50,7 +50,8 @@ namespace Elrivik.ViewModel
                     Encoding = Encoding.UTF8
                 };
 
-                using (var xmlWriter = XmlWriter.Create(saveFileDialog.FileName, settings))
+                // With no page selected no writer is made, so the chosen file is left untouched.
+                using (var xmlWriter = SelectedPage == null ? null : XmlWriter.Create(saveFileDialog.FileName, settings))
                 {
                     if (SelectedPage == null)
                     {
@@ -223,7 +224,7 @@ namespace Elrivik.ViewModel
                             bookSave.Filter = Prevod.SFD_MBK_Filter;
                             bookSave.FileName = Book.BookName;
 
-                            if (Settings.Default.DefaultLecturesFolder != string.Empty || Settings.Default.DefaultLecturesFolder != null)
+                            if (Settings.Default.DefaultLecturesFolder != string.Empty && Settings.Default.DefaultLecturesFolder != null)
                             {
                                 bookSave.InitialDirectory = Settings.Default.DefaultLecturesFolder;
                             }

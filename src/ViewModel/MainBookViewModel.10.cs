@@ -61,9 +61,10 @@ namespace Elrivik.ViewModel
                 writer.WriteStartElement("Book");
                 writer.WriteElementString("BookName", Kripto.Crypt(Book.BookName));
                 writer.WriteElementString("BookId", Kripto.Crypt(Book.BookId));
-                // The creation stamp is overwritten on every save, using the current culture's
-                // date format.
-                Book.Created = DateTime.Now.ToString();
+                // The creation stamp is set only when the book has none yet, using the current
+                // culture's date format.
+                if (string.IsNullOrEmpty(Book.Created))
+                    Book.Created = DateTime.Now.ToString();
                 writer.WriteElementString("BookCreated", Kripto.Crypt(Book.Created.ToString()));
                 writer.WriteElementString("BookDescription", Kripto.Crypt(Book.Description));
                 writer.WriteElementString("BookEndUserId", Kripto.Crypt(Book.EndUserId));
@@ -280,7 +281,7 @@ namespace Elrivik.ViewModel
         {
             OpenFileDialog of = new OpenFileDialog();
             of.Filter = Prevod.OFD_FilterSlike;
-            if (Settings.Default.DefaultImagesFolder != string.Empty || Settings.Default.DefaultImagesFolder != null)
+            if (Settings.Default.DefaultImagesFolder != string.Empty && Settings.Default.DefaultImagesFolder != null)
             {
                 of.InitialDirectory = Settings.Default.DefaultImagesFolder;
             }
@@ -379,7 +380,9 @@ namespace Elrivik.ViewModel
             string filename = Book.Reserved1;
             try
             {
-                if (filename != string.Empty && filename != null)
+                // Only the image types the cover dialog offers (Prevod.OFD_FilterSlike) are opened,
+                // so a book cannot name a program or script here as its cover.
+                if (filename != string.Empty && filename != null && new[] { ".jpg", ".jpeg", ".png", ".bmp", ".gif" }.Contains(Path.GetExtension(filename).ToLowerInvariant()))
                 {
                     // The shell opens the file with its associated program. Any failure, such as a
                     // missing file, is ignored.

@@ -84,6 +84,11 @@ namespace Elrivik.ViewModel
                     {
                         Book.AuthorName = doc.Root.Element("AuthorName").Value;
                     }
+                    else
+                    {
+                        // The reused Book must not keep the previous book's author.
+                        Book.AuthorName = string.Empty;
+                    }
                     if (doc.Root.Element("Programversion").Value != null && doc.Root.Element("Programversion").Value != null)
                     {
                         Book.Programversion = doc.Root.Element("Programversion").Value;
@@ -130,6 +135,10 @@ namespace Elrivik.ViewModel
                     if (doc.Root.Element("AuthorName") != null)
                     {
                         Book.AuthorName = MbmApi.Kripto.Decrypt(doc.Root.Element("AuthorName").Value);
+                    }
+                    else
+                    {
+                        Book.AuthorName = string.Empty;
                     }
                     if (doc.Root.Element("Programversion").Value != null && doc.Root.Element("Programversion").Value != null)
                     {

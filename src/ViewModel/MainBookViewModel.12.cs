@@ -35,7 +35,7 @@ namespace Elrivik.ViewModel
 
             string extension = Path.GetExtension(FileName);
 
-            if (extension == ".mbkx")
+            if (extension.ToLowerInvariant() == ".mbkx")
             {
                 using (ZipFile zip = ZipFile.Read(FileName, new ReadOptions { Encoding = Encoding.UTF8 }))
                 {

@@ -19,9 +19,9 @@ namespace Elrivik.ViewModel
 
         /// <summary>
         /// Creates book file.mbk using 
-        /// zip compression.
+        /// zip compression. Returns false when the book file could not be written.
         /// </summary>
-        public void Pack(string putanja, string indexfile)
+        public bool Pack(string putanja, string indexfile)
         {
            Collection<string> listaZaArhiviranje=new Collection<string>();
            // Both temporary files go beside the target book file and are deleted in the finally
@@ -178,12 +178,12 @@ namespace Elrivik.ViewModel
                                 zip.AddFile(b.MMControl1.ImagePath).FileName = System.IO.Path.GetFileName(b.MMControl1.ImagePath);
                             }
                         }
-                        // Files to play are checked for existence before they are recorded. They
-                        // are compared only by full path, so a name clash with another file gives
-                        // no warning here.
+                        // Files to play are checked for existence before they are recorded. A
+                        // file that is packed (ActionId other than 2) follows the ProveriListu rule
+                        // above, so a name clash gives the warning and the file is not packed.
                         if (File.Exists(b.MMControl1.FileToPlayPath))
                         {
-                            if (!listaZaArhiviranje.Contains(b.MMControl1.FileToPlayPath))
+                            if (!listaZaArhiviranje.Contains(b.MMControl1.FileToPlayPath) && (b.MMControl1.SelectedAction.ActionId == 2 || !ProveriListu(listaZaArhiviranje, b.MMControl1.FileToPlayPath)))
                             {
                                 listaZaArhiviranje.Add(b.MMControl1.FileToPlayPath);
                                 // With ActionId 2 the path is still recorded but the file is not
@@ -204,7 +204,7 @@ namespace Elrivik.ViewModel
                         }
                         if (File.Exists(b.MMControl2.FileToPlayPath))
                         {
-                            if (!listaZaArhiviranje.Contains(b.MMControl2.FileToPlayPath))
+                            if (!listaZaArhiviranje.Contains(b.MMControl2.FileToPlayPath) && (b.MMControl2.SelectedAction.ActionId == 2 || !ProveriListu(listaZaArhiviranje, b.MMControl2.FileToPlayPath)))
                             {
                                 listaZaArhiviranje.Add(b.MMControl2.FileToPlayPath);
                                 if (b.MMControl2.SelectedAction.ActionId!=2)
@@ -223,7 +223,7 @@ namespace Elrivik.ViewModel
                         }
                         if (File.Exists(b.MMControl3.FileToPlayPath))
                         {
-                            if (!listaZaArhiviranje.Contains(b.MMControl3.FileToPlayPath))
+                            if (!listaZaArhiviranje.Contains(b.MMControl3.FileToPlayPath) && (b.MMControl3.SelectedAction.ActionId == 2 || !ProveriListu(listaZaArhiviranje, b.MMControl3.FileToPlayPath)))
                             {
                                 listaZaArhiviranje.Add(b.MMControl3.FileToPlayPath);
                                 if (b.MMControl3.SelectedAction.ActionId!=2)
@@ -233,14 +233,15 @@ namespace Elrivik.ViewModel
                             }
                         }
 
-                        // Attachments follow the same rule: they must exist, are compared by full
-                        // path only, and internet links are recorded but not packed. The packed
-                        // path is trimmed, but the untrimmed path is recorded.
+                        // Attachments follow the same rule: they must exist, a packed one with an
+                        // already used file name is warned about and not packed, and internet
+                        // links are recorded but not packed. The packed path is trimmed, but the
+                        // untrimmed path is recorded.
                         foreach (TTFile ttf in b.TTFiles)
                         {
                             if (File.Exists(ttf.FilePath))
                             {
-                                if (!listaZaArhiviranje.Contains(ttf.FilePath))
+                                if (!listaZaArhiviranje.Contains(ttf.FilePath) && (ttf.IsInternetLink || !ProveriListu(listaZaArhiviranje, ttf.FilePath)))
                                 {
                                     if (!ttf.IsInternetLink&&!ttf.IsInternetLink)
                                     {
@@ -256,6 +257,7 @@ namespace Elrivik.ViewModel
                     // exception.
                     zip.Save(intern);
                 }
+                return true;
             }
             catch (ArgumentException exc)
             {
@@ -285,6 +287,7 @@ namespace Elrivik.ViewModel
                     p.ShowDialog();
                 }
             }
+            return false;
         }
 
         /// <summary>

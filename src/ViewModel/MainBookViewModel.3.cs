@@ -98,25 +98,24 @@ namespace Elrivik.ViewModel
 
             #region TTDetails
 
-            // The copy gets its own collection, so adding or removing rows on one page's list
-            // leaves the other page's list unchanged. The entries are added as they are, not
-            // rebuilt.
+            // The copy gets its own collection and its own rows, so adding, removing or editing
+            // rows on one page leaves the other page unchanged.
             tbp.TTDetails = new ObservableCollection<TTableDetail>();
 
             foreach (TTableDetail d in SelectedPage.TTDetails)
             {
-                tbp.TTDetails.Add(d);
+                tbp.TTDetails.Add(new TTableDetail { Minute = d.Minute, Name = d.Name, Comment = d.Comment, ItemType = d.ItemType, WorkForm = d.WorkForm, TeachingMethod = d.TeachingMethod, TeachingAids = d.TeachingAids, Correlation = d.Correlation, GoalsObjectives = d.GoalsObjectives, StudentActivities = d.StudentActivities, TeacherActivities = d.TeacherActivities, Literature = d.Literature, Other = d.Other });
             }
 
             #endregion
 
             #region TTFiles
 
-            // Same rule as TTDetails: a new list holding the source's entries as they are.
+            // Same rule as TTDetails: a new list holding copies of the source's entries.
             tbp.TTFiles = new ObservableCollection<TTFile>();
             foreach (TTFile d in SelectedPage.TTFiles)
             {
-                tbp.TTFiles.Add(d);
+                tbp.TTFiles.Add(new TTFile { IsInternetLink = d.IsInternetLink, OrderNo = d.OrderNo, Description = d.Description, CopyrightNotes = d.CopyrightNotes, FilePath = d.FilePath, Comment = d.Comment });
             }
             #endregion
 
@@ -194,7 +193,7 @@ namespace Elrivik.ViewModel
                 tbp.PageType = "CONTENT3" ;
 
 
-                tbp.PageName = "Copy of:" + SelectedPage.PageName;
+                tbp.PageName = Resources.Prevod.Poruka_Copy + SelectedPage.PageName;
                 UbaciStranu(tbp);
             }
 

@@ -49,7 +49,7 @@ namespace Elrivik.ViewModel
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = Prevod.OFD_MBK_Filter;
 
-            if (Properties.Settings.Default.DefaultPageFolder != string.Empty ||
+            if (Properties.Settings.Default.DefaultPageFolder != string.Empty &&
                 Properties.Settings.Default.DefaultPageFolder != null)
             {
                 dialog.InitialDirectory = Properties.Settings.Default.DefaultPageFolder;
@@ -84,11 +84,12 @@ namespace Elrivik.ViewModel
 
                             using (var reader = XmlReader.Create(fileStream, settings))
                             {
-                                // MoveToContent lands on the root element, and the first Read()
-                                // steps past it. The root's own name therefore never reaches the
-                                // switch.
+                                // MoveToContent lands on the root element. Read() is called only
+                                // for nodes the switch does not read, because
+                                // ReadElementContentAsString already moves past its element; an
+                                // extra Read() would skip an element that follows directly.
                                 reader.MoveToContent();
-                                while (reader.Read())
+                                while (!reader.EOF)
                                 {
                                     if (reader.NodeType == XmlNodeType.Element)
                                     {
@@ -204,14 +205,21 @@ namespace Elrivik.ViewModel
                                             break;
                                         case "PageColor":
                                             // ConvertFromString throws on text it cannot parse.
-                                            // The handler below then stops the read, so elements
-                                            // after PageColor in the file are not applied.
+                                            // The handler below then stops the read, and the
+                                            // page is not inserted.
                                             novaStrana.PageColor =
                                                 (Color)
                                                     ColorConverter.ConvertFromString(
                                                         reader.ReadElementContentAsString());
                                             break;
+                                        default:
+                                            reader.Read();
+                                            break;
                                         }
+                                    }
+                                    else
+                                    {
+                                        reader.Read();
                                     }
                                 }
                             }
@@ -219,10 +227,10 @@ namespace Elrivik.ViewModel
                     }
                     catch (Exception ex)
                     {
-                        // Execution continues after this handler. Fields set before the failure
-                        // stay on novaStrana, and the XDocument loads below run anyway.
+                        // A page that could not be read in full is not inserted.
                         MessageBox.Show(Prevod.Greska_NeMoguDaOtvorimFajl);
                         MessageBox.Show(ex.ToString());
+                        return;
                     }
 
 
@@ -327,7 +335,7 @@ namespace Elrivik.ViewModel
 
                     // Each branch tests a different literal, so at most one runs even without
                     // else. A PageType missing from this list, or a file with no Type element,
-                    // inserts nothing. Renumber and IsDirty below still run in that case.
+                    // inserts nothing, and then the book is left as it was.
                     try
                     {
                         if (novaStrana.PageType == "COVER1")
@@ -662,15 +670,18 @@ namespace Elrivik.ViewModel
                     catch (Exception ex)
                     {
                         // Only the exception text is shown here. Execution falls through to
-                        // Renumber and IsDirty even if a control constructor threw.
+                        // the check below even if a control constructor threw.
                         MessageBox.Show(ex.ToString());
                     }
                     // Renumber and IsDirty run only when the TTFile, TTDetail and MMControl loads
                     // above did not throw. A failure there goes straight to the outer handler.
-                    Renumber();
-                    // The book is marked changed whenever this point is reached, whether or not a
-                    // page was actually inserted.
-                    IsDirty = true;
+                    // UbaciStranu selects the page it inserts, so the book is renumbered and
+                    // marked changed only when a page was actually inserted.
+                    if (SelectedPage == novaStrana)
+                    {
+                        Renumber();
+                        IsDirty = true;
+                    }
                 }
                 catch (Exception ex)
                 {

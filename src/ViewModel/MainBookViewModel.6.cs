@@ -21,7 +21,7 @@ namespace Elrivik.ViewModel
         {
             var ofd = new OpenFileDialog();
             ofd.Filter = Resources.Prevod.OFD_Filter_All;
-            if (Properties.Settings.Default.DefaultPackAndGoFolder != string.Empty || Properties.Settings.Default.DefaultPackAndGoFolder != null)
+            if (Properties.Settings.Default.DefaultPackAndGoFolder != string.Empty && Properties.Settings.Default.DefaultPackAndGoFolder != null)
             {
                 ofd.InitialDirectory = Properties.Settings.Default.DefaultPackAndGoFolder;
             }
@@ -46,9 +46,9 @@ namespace Elrivik.ViewModel
                 this.DocumentName = ofd.FileName;
                 Application.Current.MainWindow.Title = System.IO.Path.GetFileName(ofd.FileName) + " - MyBookMachine";
 
-                // The extension test is a case-sensitive string comparison, so a file ending in
-                // ".MBKX" takes the XML path instead.
-                if (ext == ".mbkx")// otvaranje esbx fajla
+                // The extension test ignores case, as Windows file names do, so ".MBKX" is a
+                // packed book too.
+                if (ext.ToLowerInvariant() == ".mbkx")// otvaranje esbx fajla
                 {
                     OpenFileFromEsbx(ofd.FileName);
                     // This return leaves before the try, so the finally that resets IsEsbx does
@@ -114,6 +114,11 @@ namespace Elrivik.ViewModel
                         {
                             Book.AuthorName = xDoc.Root.Element("AuthorName").Value;
                         }
+                        else
+                        {
+                            // The reused Book must not keep the previous book's author.
+                            Book.AuthorName = string.Empty;
+                        }
                         if (xDoc.Root.Element("Programversion").Value != null)
                         {
                             Book.Programversion = xDoc.Root.Element("Programversion").Value;
@@ -154,6 +159,10 @@ namespace Elrivik.ViewModel
                         if (xDoc.Root.Element("AuthorName") != null)
                         {
                             Book.AuthorName = Kripto.Decrypt(xDoc.Root.Element("AuthorName").Value);
+                        }
+                        else
+                        {
+                            Book.AuthorName = string.Empty;
                         }
                         if (xDoc.Root.Element("Programversion").Value != null)
                         {

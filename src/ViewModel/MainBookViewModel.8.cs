@@ -133,8 +133,6 @@ namespace Elrivik.ViewModel
 
         private void NewBook()
         {
-            MozeEditor = true;
-
             if (Book!=null)
             {
                 if (IsDirty && !IsTrial) // There is one document open and it's dirty
@@ -165,6 +163,7 @@ namespace Elrivik.ViewModel
 
                             DocumentName = string.Empty;
                             Jestedeveloper = true; // Creator of the book
+                            MozeEditor = true;
                             Application.Current.MainWindow.Title = Prevod.BookMainWindow_Title;
                             IsDirty = false;
                             IsEsbx = false;
@@ -179,7 +178,7 @@ namespace Elrivik.ViewModel
                         dialog.Title = Prevod.SFD_MBK_Title;
                         dialog.Filter = Prevod.SFD_MBK_Filter;
                         dialog.FileName = Book.BookName;
-                        if (Properties.Settings.Default.DefaultLecturesFolder != string.Empty || Properties.Settings.Default.DefaultLecturesFolder != null)
+                        if (Properties.Settings.Default.DefaultLecturesFolder != string.Empty && Properties.Settings.Default.DefaultLecturesFolder != null)
                         {
                             dialog.InitialDirectory = Properties.Settings.Default.DefaultLecturesFolder;
                         }
@@ -189,9 +188,13 @@ namespace Elrivik.ViewModel
                             Properties.Settings.Default.DefaultLecturesFolder = System.IO.Path.GetDirectoryName(dialog.FileName);
                             Properties.Settings.Default.Save();
 
+                            // A failed save keeps the unsaved book, so the new-book dialog follows
+                            // only a save that succeeded.
+                            bool snimljeno = false;
                             try
                             {
                                 CreateBookXml(dialog.FileName);
+                                snimljeno = true;
                             }
                             catch (Exception ex)
                             {
@@ -201,7 +204,7 @@ namespace Elrivik.ViewModel
                                 MessageBox.Show(ex.ToString());
 
                             }
-                            finally
+                            if (snimljeno)
                             {
                                 NewBookWindow win = new NewBookWindow(Prevod.NewBook_Naslov, Prevod.NewBook_Podnaslov);
                                 win.DataContext = this;
@@ -221,6 +224,7 @@ namespace Elrivik.ViewModel
 
                                     DocumentName = string.Empty;
                                     Jestedeveloper = true; // Creator of the book
+                                    MozeEditor = true;
                                     Application.Current.MainWindow.Title = Prevod.BookMainWindow_Title;
                                     IsDirty = false;
                                     IsEsbx = false;
@@ -251,6 +255,7 @@ namespace Elrivik.ViewModel
 
                         DocumentName = string.Empty;
                         Jestedeveloper = true; // Creator of the book
+                        MozeEditor = true;
                         Application.Current.MainWindow.Title = Prevod.BookMainWindow_Title;
                         IsDirty = false;
                         IsEsbx = false;
@@ -275,6 +280,7 @@ namespace Elrivik.ViewModel
                         Book.Layout = "0";
                     }
                     Jestedeveloper = true; // Creator of the book
+                    MozeEditor = true;
                     DocumentName = string.Empty;
                     Application.Current.MainWindow.Title = Prevod.BookMainWindow_Title;
                     IsDirty = false;
@@ -311,7 +317,7 @@ namespace Elrivik.ViewModel
                 dialog.Title = Prevod.SFD_MBK_Title1;
                 dialog.Filter = Prevod.SFD_MBK_Filter;
                 dialog.FileName = Book.BookName;
-                if (Properties.Settings.Default.DefaultLecturesFolder != string.Empty || Properties.Settings.Default.DefaultLecturesFolder != null)
+                if (Properties.Settings.Default.DefaultLecturesFolder != string.Empty && Properties.Settings.Default.DefaultLecturesFolder != null)
                 {
                     dialog.InitialDirectory = Properties.Settings.Default.DefaultLecturesFolder;
                 }
@@ -367,7 +373,7 @@ namespace Elrivik.ViewModel
                 dialog.Title = Prevod.SFD_MBK_Title1;
                 dialog.Filter = Prevod.SFD_MBK_Filter;
                 dialog.FileName = Book.BookName;
-                if (Properties.Settings.Default.DefaultLecturesFolder != string.Empty || Properties.Settings.Default.DefaultLecturesFolder != null)
+                if (Properties.Settings.Default.DefaultLecturesFolder != string.Empty && Properties.Settings.Default.DefaultLecturesFolder != null)
                 {
                     dialog.InitialDirectory = Properties.Settings.Default.DefaultLecturesFolder;
                 }
@@ -422,7 +428,8 @@ namespace Elrivik.ViewModel
                 writer.WriteElementString("BookName", Kripto.Crypt(Book.BookName));
                 writer.WriteElementString("BookId", Kripto.Crypt(Book.BookId));
 
-                Book.Created = DateTime.Now.ToString();
+                if (string.IsNullOrEmpty(Book.Created))
+                    Book.Created = DateTime.Now.ToString();
                 writer.WriteElementString("BookCreated", Kripto.Crypt(Book.Created.ToString()));
 
                 writer.WriteElementString("BookDescription", Kripto.Crypt(Book.Description));

@@ -80,9 +80,10 @@ namespace Elrivik.ViewModel
                 // Reserved7 are written in plain text.
                 w.WriteElementString("BookName", Kripto.Crypt(Book.BookName));
                 w.WriteElementString("BookId", Kripto.Crypt(Book.BookId));
-                // The creation stamp is replaced with the current local time on every save, in the
-                // current culture's format. It is also stored back on the Book.
-                Book.Created = System.DateTime.Now.ToString();
+                // A book without a creation stamp gets the current local time, in the current
+                // culture's format. It is also stored back on the Book.
+                if (string.IsNullOrEmpty(Book.Created))
+                    Book.Created = System.DateTime.Now.ToString();
                 w.WriteElementString("BookCreated", Kripto.Crypt(Book.Created.ToString()));
                 w.WriteElementString("BookDescription", Kripto.Crypt(Book.Description));
                 w.WriteElementString("BookEndUserId", Kripto.Crypt(Book.EndUserId));
@@ -123,7 +124,6 @@ namespace Elrivik.ViewModel
                     w.WriteElementString("IsHeaderVisible", page.IsHeaderVisible.ToString());
                     w.WriteElementString("IsFooterVisible", page.IsFooterVisible.ToString());
                     w.WriteElementString("IsHardPage", page.IsHardPage.ToString());
-                    w.WriteElementString("PageColor", page.PageColor.ToString());
                     w.WriteElementString("PageColor", page.PageColor.ToString());
                     w.WriteElementString("Type", page.PageType);
                     w.WriteElementString("Header", page.HeaderText); // only header text
@@ -330,9 +330,9 @@ namespace Elrivik.ViewModel
                 w.WriteStartElement("Book");
                 w.WriteElementString("BookName", Kripto.Crypt(Book.BookName));
                 w.WriteElementString("BookId", Kripto.Crypt(Book.BookId));
-                // As in the first variant, the creation stamp is reset to the current local time
-                // on every save.
-                Book.Created = System.DateTime.Now.ToString();
+                // As in the first variant, the creation stamp is set only when the book has none.
+                if (string.IsNullOrEmpty(Book.Created))
+                    Book.Created = System.DateTime.Now.ToString();
                 w.WriteElementString("BookCreated", Kripto.Crypt(Book.Created.ToString()));
                 w.WriteElementString("BookDescription", Kripto.Crypt(Book.Description));
                 w.WriteElementString("BookEndUserId", Kripto.Crypt(Book.EndUserId));

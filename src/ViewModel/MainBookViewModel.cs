@@ -438,9 +438,13 @@ namespace Elrivik.ViewModel
                                         // even when CreateBookXml fails.
                                         Properties.Settings.Default.DefaultLecturesFolder = System.IO.Path.GetDirectoryName(sfd.FileName);
                                         Properties.Settings.Default.Save();
+                                        // A failed save keeps the book open and dirty; it is
+                                        // closed only after a save that succeeded.
+                                        bool snimljeno = false;
                                         try
                                         {
                                             CreateBookXml(sfd.FileName);
+                                            snimljeno = true;
                                         }
                                         catch (Exception ex)
                                         {
@@ -449,7 +453,7 @@ namespace Elrivik.ViewModel
                                                 Application.Current.MainWindow }.ShowDialog();
                                             MessageBox.Show(ex.ToString());
                                         }
-                                        finally
+                                        if (snimljeno)
                                         {
                                             IsDirty = false;
                                             Book = null;
@@ -512,15 +516,14 @@ namespace Elrivik.ViewModel
             {
                 if (_copyFooterCommand == null)
                 {
-                    _copyFooterCommand = new RelayCommand(CopyFooter);
+                    _copyFooterCommand = new RelayCommand(CopyFooter, () => Book != null);
                 }
                 return _copyFooterCommand;
             }
         }
 
         /// <summary>
-        /// Requires an open Book, because this command has no CanExecute check. Copying does not
-        /// set IsDirty.
+        /// The command is offered only while a book is open. Copying does not set IsDirty.
         /// </summary>
         private void CopyFooter()
         {
@@ -562,15 +565,14 @@ namespace Elrivik.ViewModel
             {
                 if (_copyHeaderCommand == null)
                 {
-                    _copyHeaderCommand = new RelayCommand(CopyHeader);
+                    _copyHeaderCommand = new RelayCommand(CopyHeader, () => Book != null);
                 }
                 return _copyHeaderCommand;
             }
         }
 
         /// <summary>
-        /// Requires an open Book, because this command has no CanExecute check. Copying does not
-        /// set IsDirty.
+        /// The command is offered only while a book is open. Copying does not set IsDirty.
         /// </summary>
         private void CopyHeader()
         {
@@ -695,8 +697,8 @@ namespace Elrivik.ViewModel
                     }
                   
                     IsBusy = false;
+                    MessageBox.Show(Prevod.Message_KnjigaRaspakovana);
                 }
-                MessageBox.Show(Prevod.Message_KnjigaRaspakovana);
 
             }
 
@@ -722,14 +724,14 @@ namespace Elrivik.ViewModel
                 if (_packBookToDiskCommand == null)
                 {
                     _packBookToDiskCommand =
-                       new RelayCommand(() => PackBookToDisk(), () => true);
+                       new RelayCommand(() => PackBookToDisk(), () => Book != null);
                 }
                 return _packBookToDiskCommand;
             }
         }
 
         /// <summary>
-        /// Requires an open Book for its name. The pack command's CanExecute always returns true.
+        /// Requires an open Book for its name; the pack command is offered only while one is open.
         /// </summary>
         private void PackBookToDisk()
         {
@@ -752,7 +754,9 @@ namespace Elrivik.ViewModel
                         // The index file is named index.mbk and sits in the folder chosen for the
                         // archive. For example, C:\Books\A.mbkx gives C:\Books\index.mbk.
                         string dp = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(sfd.FileName), "index.mbk");
-                        Pack(sfd.FileName, dp);
+                        // Pack has already shown its own error when it fails.
+                        if (!Pack(sfd.FileName, dp))
+                            return;
                         string poruka1 = Prevod.Poruka_MBKX_Snimanje;
                         string poruka2 = Prevod.Poruka_MBKX_Snimljeno;
                         new InfoWindow(poruka1, poruka2) { Owner = Application.Current.MainWindow }.ShowDialog();
