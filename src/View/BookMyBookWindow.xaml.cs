@@ -537,9 +537,7 @@ namespace Elrivik.View
         {
             try
             {
-                string resault = version.Replace(".", "");
-                int number = int.Parse(resault);
-                return number;
+                return Elrivik.Model.Globals.BookVersion(version);
             }
             catch (Exception)
             {

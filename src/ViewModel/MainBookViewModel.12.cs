@@ -179,9 +179,7 @@ namespace Elrivik.ViewModel
         {
             try
             {
-                string pomversion = version.Replace(".", "");
-                int xversion = int.Parse(pomversion);
-                return xversion;
+                return Elrivik.Model.Globals.BookVersion(version);
 
             }
             catch (Exception)
