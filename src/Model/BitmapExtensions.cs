@@ -19,12 +19,11 @@ namespace Elrivik.Model
             try
             {
                
-                var source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+                return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
     hbitmap,
     IntPtr.Zero,
     System.Windows.Int32Rect.Empty,
     BitmapSizeOptions.FromWidthAndHeight(bitmap.Width, bitmap.Height));
-                return source;
             }
             finally
             {
