@@ -465,10 +465,10 @@ namespace Elrivik.Model
                 try
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(User));
-                    using (TextReader textREader = new StreamReader(localapppath))
+                    using (TextReader textReader = new StreamReader(localapppath))
                     {
-                        u = (User)serializer.Deserialize(textREader);
-                        textREader.Close();
+                        u = (User)serializer.Deserialize(textReader);
+                        textReader.Close();
                     }
                 }
                 catch (Exception ex)
