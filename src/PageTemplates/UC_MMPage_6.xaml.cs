@@ -17,12 +17,12 @@ namespace Elrivik.PageTemplates
             // MMControl1 to MMControl3 stay null until this builds the XAML tree, so it must run
             // first.
             this.InitializeComponent();
-            this.Loaded += new RoutedEventHandler(UC_MMPage_1_Loaded);
+            this.Loaded += new RoutedEventHandler(UC_MMPage_6_Loaded);
         }
         /// <summary>
         /// Loaded fires again each time the page re-enters the visual tree.
         /// </summary>
-        private void UC_MMPage_1_Loaded(object sender, RoutedEventArgs e)
+        private void UC_MMPage_6_Loaded(object sender, RoutedEventArgs e)
         {
         }
 

@@ -17,12 +17,12 @@ namespace Elrivik.PageTemplates
             // Builds the three panels and the five XamlDataProvider resources; all stay null
             // before this.
             this.InitializeComponent();
-            this.Loaded += new RoutedEventHandler(UC_MMPage_1_Loaded);
+            this.Loaded += new RoutedEventHandler(UC_MMPage_6_M_Loaded);
         }
         /// <summary>
         /// Loaded fires again each time the page re-enters the visual tree.
         /// </summary>
-        private void UC_MMPage_1_Loaded(object sender, RoutedEventArgs e)
+        private void UC_MMPage_6_M_Loaded(object sender, RoutedEventArgs e)
         {
         }
 

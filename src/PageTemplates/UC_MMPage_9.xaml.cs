@@ -14,10 +14,10 @@ namespace Elrivik.PageTemplates
             // Builds the four content providers and both panels; named fields are null before this
             // call.
             InitializeComponent();
-            Loaded += new RoutedEventHandler(UC_MMPage_1_Loaded);
+            Loaded += new RoutedEventHandler(UC_MMPage_9_Loaded);
         }
 
-        private void UC_MMPage_1_Loaded(object sender, RoutedEventArgs e)
+        private void UC_MMPage_9_Loaded(object sender, RoutedEventArgs e)
         {
         }
     }

@@ -13,10 +13,10 @@ namespace Elrivik.PageTemplates
         {
             InitializeComponent();
             // Loaded can fire more than once if the page is removed and added back.
-            Loaded += new RoutedEventHandler(UC_MMPage_1_Loaded);
+            Loaded += new RoutedEventHandler(UC_MMPage_9_M_Loaded);
         }
 
-        private void UC_MMPage_1_Loaded(object sender, RoutedEventArgs e)
+        private void UC_MMPage_9_M_Loaded(object sender, RoutedEventArgs e)
         {
         }
     }

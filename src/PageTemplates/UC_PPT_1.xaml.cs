@@ -14,10 +14,10 @@ namespace Elrivik.PageTemplates
             // InitializeComponent must run first; it creates XamlDataProvider1-3 and Video1 from
             // the markup.
             InitializeComponent();
-            Loaded += new RoutedEventHandler(UC_Video_2_Loaded);
+            Loaded += new RoutedEventHandler(UC_PPT_1_Loaded);
         }
 
-        private void UC_Video_2_Loaded(object sender, RoutedEventArgs e)
+        private void UC_PPT_1_Loaded(object sender, RoutedEventArgs e)
         {
         }
     }

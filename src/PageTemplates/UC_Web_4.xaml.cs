@@ -8,10 +8,10 @@ namespace Elrivik.PageTemplates
         {
             // Builds Video1 and the three keyed XamlDataProvider resources before any lookup.
             InitializeComponent ();
-            Loaded += UC_Video_2_Loaded;
+            Loaded += UC_Web_4_Loaded;
         }
 
-        private void UC_Video_2_Loaded ( object sender , RoutedEventArgs e )
+        private void UC_Web_4_Loaded ( object sender , RoutedEventArgs e )
         {
         }
     }

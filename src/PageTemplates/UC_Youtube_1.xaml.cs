@@ -14,10 +14,10 @@ namespace Elrivik.PageTemplates
             InitializeComponent();
             // Loaded can fire again each time the control re-enters the visual tree, not just
             // once.
-            Loaded += new RoutedEventHandler(UC_Video_2_Loaded);
+            Loaded += new RoutedEventHandler(UC_Youtube_1_Loaded);
         }
 
-        private void UC_Video_2_Loaded(object sender, RoutedEventArgs e)
+        private void UC_Youtube_1_Loaded(object sender, RoutedEventArgs e)
         {
         }
     }

@@ -14,10 +14,10 @@ namespace Elrivik.PageTemplates
             // Creates Video1 and Image1 from the markup; these named fields stay null until this
             // runs.
             InitializeComponent();
-            Loaded += new RoutedEventHandler(UC_Video_2_Loaded);
+            Loaded += new RoutedEventHandler(UC_Youtube_2_Loaded);
         }
 
-        private void UC_Video_2_Loaded(object sender, RoutedEventArgs e)
+        private void UC_Youtube_2_Loaded(object sender, RoutedEventArgs e)
         {
         }
     }

@@ -8,10 +8,10 @@ namespace Elrivik.PageTemplates
         {
             InitializeComponent ();
             // Loaded fires again each time the page rejoins the visual tree.
-            Loaded += UC_Video_3_Loaded;
+            Loaded += UC_Youtube_3_Loaded;
         }
 
-        private void UC_Video_3_Loaded ( object sender , RoutedEventArgs e )
+        private void UC_Youtube_3_Loaded ( object sender , RoutedEventArgs e )
         {
         }
     }
