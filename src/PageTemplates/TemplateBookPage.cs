@@ -762,9 +762,8 @@ namespace Elrivik.PageTemplates
 
                 if (id == 1)
                 {
-                    MMControl mm = MMControl1;
                     InfoTextWindow view = new InfoTextWindow();
-                    view.DataContext = mm;
+                    view.DataContext = MMControl1;
                     view.Owner = App.Current.MainWindow;
                     view.ShowDialog();
                 }
@@ -811,10 +810,9 @@ namespace Elrivik.PageTemplates
 
                 if (id == 1)
                 {
-                    MMControl mm = MMControl2;
                     InfoTextWindow view = new InfoTextWindow();
-                    view.DataContext = mm;
-                    view.Owner = App.Current.MainWindow; ;
+                    view.DataContext = MMControl2;
+                    view.Owner = App.Current.MainWindow;
                     view.ShowDialog();
                 }
             }
@@ -859,9 +857,8 @@ namespace Elrivik.PageTemplates
                 }
                 if (id == 1)
                 {
-                    MMControl mm = MMControl3;
                     InfoTextWindow view = new InfoTextWindow();
-                    view.DataContext = mm;
+                    view.DataContext = MMControl3;
                     view.Owner = App.Current.MainWindow;
                     view.ShowDialog();
                 }
@@ -890,9 +887,8 @@ namespace Elrivik.PageTemplates
         {
             if (kontrola == "MMControl1")
             {
-                MMControl mm = MMControl1;
                 SettingsWindow view = new SettingsWindow();
-                view.DataContext = mm;
+                view.DataContext = MMControl1;
                 view.Owner = App.Current.MainWindow;
                 ActionType oldSelectedAction = MMControl1.SelectedAction;
                 string oldImagePath = MMControl1.ImagePath;
@@ -914,9 +910,8 @@ namespace Elrivik.PageTemplates
             //2. dugme za prikaz, promenu, koriscenje materijala
             if (kontrola == "MMControl2")
             {
-                MMControl mm = MMControl2;
                 SettingsWindow view = new SettingsWindow();
-                view.DataContext = mm;
+                view.DataContext = MMControl2;
                 view.Owner = App.Current.MainWindow;
                 ActionType oldSelectedAction = MMControl2.SelectedAction;
                 string oldImagePath = MMControl2.ImagePath;
@@ -936,9 +931,8 @@ namespace Elrivik.PageTemplates
             //3. dugme za prikaz, promenu, koriscenje materijala
             if (kontrola == "MMControl3")
             {
-                MMControl mm = MMControl3;
                 SettingsWindow view = new SettingsWindow();
-                view.DataContext = mm;
+                view.DataContext = MMControl3;
                 view.Owner = App.Current.MainWindow;
                 ActionType oldSelectedAction = MMControl3.SelectedAction;
                 string oldImagePath = MMControl3.ImagePath;
@@ -1550,7 +1544,7 @@ namespace Elrivik.PageTemplates
                 string oldDescription = SelectedFile.Description;
                 string oldCopyrightNote = SelectedFile.CopyrightNotes;
                 string oldFilePath = SelectedFile.FilePath;
-                bool oldIsInterntLink = SelectedFile.IsInternetLink;
+                bool oldIsInternetLink = SelectedFile.IsInternetLink;
                 string oldComment = SelectedFile.Comment;
 
                 TTFile tTFile = SelectedFile;
@@ -1568,7 +1562,7 @@ namespace Elrivik.PageTemplates
                     SelectedFile.Description = oldDescription;
                     SelectedFile.CopyrightNotes = oldCopyrightNote;
                     SelectedFile.FilePath = oldFilePath;
-                    SelectedFile.IsInternetLink = oldIsInterntLink;
+                    SelectedFile.IsInternetLink = oldIsInternetLink;
                     SelectedFile.Comment = oldComment;
                 }
             }

@@ -26,7 +26,7 @@ namespace Elrivik.PageTemplates
             get { return path; }
             set { path = value; }
         }
-        private TemplateBookPage t;
+        private TemplateBookPage page;
 
         public static readonly DependencyProperty CommandsProperty = DependencyProperty.Register("Commands", typeof(Commands.CustomCommandsPdf), typeof(UC_Pdf_1), new PropertyMetadata(null));
 
@@ -95,8 +95,8 @@ namespace Elrivik.PageTemplates
                 InitializeComponent();
                 Commands = new Commands.CustomCommandsPdf(pdfViewer);
             
-                t = new TemplateBookPage();
-                t.PdfPath = string.Empty;
+                page = new TemplateBookPage();
+                page.PdfPath = string.Empty;
 
                 GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<string>(this, MessageReceived);
 
@@ -120,7 +120,7 @@ namespace Elrivik.PageTemplates
                         // Recording the path here lets a later "SetPdfPath" message copy the same
                         // value into the page.
                         Commands.OpenCommand.PathToDocument = pdfpath;
-                        t.PdfPath = Commands.OpenCommand.PathToDocument;
+                        page.PdfPath = Commands.OpenCommand.PathToDocument;
                     }
                     
                 }
@@ -137,11 +137,11 @@ namespace Elrivik.PageTemplates
         {
             // Every string sent on the default messenger arrives here. Only "SetPdfPath" is acted
             // on.
-            // t is the shown page, set on Loaded; a control that is never shown has none, and a
+            // page is the one shown, set on Loaded; a control that is never shown has none, and a
             // placeholder page would mark the open book unsaved.
-            if (message == "SetPdfPath" && t != null)
+            if (message == "SetPdfPath" && page != null)
             {
-                t.PdfPath = Commands.OpenCommand.PathToDocument;
+                page.PdfPath = Commands.OpenCommand.PathToDocument;
             }
         }
 
@@ -151,8 +151,8 @@ namespace Elrivik.PageTemplates
 
         void UC_Pdf_1_Loaded(object sender, RoutedEventArgs e)
         {
-            // t becomes null when the DataContext is not a TemplateBookPage.
-            t = this.DataContext as TemplateBookPage;
+            // page becomes null when the DataContext is not a TemplateBookPage.
+            page = this.DataContext as TemplateBookPage;
         }
 
         private void Button_Click(object sender, RoutedEventArgs e)

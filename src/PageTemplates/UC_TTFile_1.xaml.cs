@@ -35,14 +35,14 @@ namespace Elrivik.PageTemplates
             var contextMenu = (Telerik.Windows.Controls.RichTextBoxUI.ContextMenu)this.richTextBox3.ContextMenu;
 
             contextMenu.ContentBuilder =
-                new CustomMenuBuilder((RadRichTextBox)this.richTextBox3);
+                new CustomMenuBuilder(this.richTextBox3);
 
             // The nearest AddEditBook's ribbon is bound to this box's commands so ribbon buttons
             // edit this box. Outside an AddEditBook the ribbon is left untouched.
-            var ppp = FindParent<AddEditBook>(this);
-            if (ppp != null)
+            var addEditBook = FindParent<AddEditBook>(this);
+            if (addEditBook != null)
             {
-                ppp.ribon.DataContext = (sender as RadRichTextBox).Commands;
+                addEditBook.ribon.DataContext = (sender as RadRichTextBox).Commands;
             }
         }
 
