@@ -46,7 +46,7 @@ namespace Elrivik.MyControls
            FadeOut.Begin();
         }
 
-        private void imgPublisherLogo_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        private void imgPicture_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
         }
     }

@@ -17,14 +17,14 @@ namespace Elrivik.MyControls
             InitializeComponent();
             LoadDictionary();
 
-            richTextBox_footer.GotFocus += new RoutedEventHandler(richTextBox1_GotFocus);
+            richTextBox_footer.GotFocus += new RoutedEventHandler(richTextBox_footer_GotFocus);
             XamlDataProvider_footer.SetupDocument += new EventHandler<SetupDocumentEventArgs>(XamlDataProvider_footer_SetupDocument);
         }
 
         /// <summary>
         /// Runs on every focus, so the ribbon commands follow whichever editor had focus last.
         /// </summary>
-        void richTextBox1_GotFocus(object sender, RoutedEventArgs e)
+        void richTextBox_footer_GotFocus(object sender, RoutedEventArgs e)
         {
             var cm = (Telerik.Windows.Controls.RichTextBoxUI.ContextMenu)richTextBox_footer.ContextMenu;
             cm.ContentBuilder = new Commands.CustomMenuBuilder(richTextBox_footer);
@@ -39,7 +39,7 @@ namespace Elrivik.MyControls
             richTextBox_footer.SpellChecker = Helpers.CustomDocumentSpellChecker.Instance;
         }
 
-        private void richTextBox1_HyperlinkClicked(object sender, Telerik.Windows.Documents.Model.HyperlinkClickedEventArgs e)
+        private void richTextBox_footer_HyperlinkClicked(object sender, Telerik.Windows.Documents.Model.HyperlinkClickedEventArgs e)
         {
             // Page links carry a resource marker, and the fourth space-separated word is the
             // 1-based page number: page 5 sets RightPageIndex to 4.
@@ -77,7 +77,7 @@ namespace Elrivik.MyControls
         }
 
 
-        private void richTextBox1_DocumentContentChanged(object sender, EventArgs e)
+        private void richTextBox_footer_DocumentContentChanged(object sender, EventArgs e)
         {
             // Every content edit marks the book dirty through the messenger.
             Messenger.Default.Send<string, ViewModel.MainBookViewModel>("SetIsBookDirty");

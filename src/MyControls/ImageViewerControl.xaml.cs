@@ -46,7 +46,7 @@ namespace Elrivik.MyControls
             FadeOut.Begin();
         }
 
-        private void imgPublisherLogo_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        private void imgPicture_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // The template names each slot after its page property ("Image1" ...), which is the
             // parameter the page's image commands expect.

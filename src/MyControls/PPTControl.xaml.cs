@@ -55,7 +55,7 @@ namespace Elrivik.MyControls
         {
             try
             {
-                Video1_Loaded(sender, e);
+                LoadPresentation(sender, e);
             }
             catch (Exception ex)
             {
@@ -67,7 +67,7 @@ namespace Elrivik.MyControls
         {
             if (message == "UcitajPPT")
             {
-                Video1_Loaded(this, null);
+                LoadPresentation(this, null);
             }
         }
 
@@ -76,7 +76,7 @@ namespace Elrivik.MyControls
         /// Converts FileName to an XPS file in the temp folder and shows it. Without PowerPoint
         /// opening the presentation throws.
         /// </summary>
-        private void Video1_Loaded(object sender, RoutedEventArgs e)
+        private void LoadPresentation(object sender, RoutedEventArgs e)
         {
             if (string.IsNullOrEmpty(FileName))
                 return;
@@ -84,9 +84,7 @@ namespace Elrivik.MyControls
             newXPSDocumentName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString() + ".xps");
             ConvertPptxDocToXPSDoc(FileName, newXPSDocumentName);
 
-            String xpsFilePath = newXPSDocumentName;
-
-            XpsDocument xpsDoc = new XpsDocument(xpsFilePath, FileAccess.Read);
+            XpsDocument xpsDoc = new XpsDocument(newXPSDocumentName, FileAccess.Read);
             viewer.Document = xpsDoc.GetFixedDocumentSequence();
             if (xpsDocument != null)
                 xpsDocument.Close();

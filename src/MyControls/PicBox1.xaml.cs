@@ -55,7 +55,7 @@ namespace Elrivik.MyControls
             FadeOut.Begin();
         }
 
-        private void imgPublisherLogo_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        private void imgPicture_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
 
         }

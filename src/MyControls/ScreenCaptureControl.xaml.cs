@@ -56,7 +56,7 @@ namespace Elrivik.MyControls
                 }
                 finally
                 {
-                    if (graphics != null) ((IDisposable) graphics).Dispose();
+                    if (graphics != null) graphics.Dispose();
                     // The image sources hold their own copies, so the bitmap is released each tick.
                     screen.Dispose();
                 }
