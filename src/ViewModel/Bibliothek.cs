@@ -18,7 +18,7 @@ using Elrivik.Resources;
 using System.Xml.Linq;
 using System.ComponentModel.Design;
 
-namespace Elrivik.VievModel
+namespace Elrivik.ViewModel
 {
     /// <summary>
     /// View model behind the catalogue: registers hold libraries, libraries hold books, and the
