@@ -146,9 +146,9 @@ namespace Elrivik.ViewModel
             #region Cover 2
             if (SelectedPage.PageType == "COVER2")
             {
-                Elrivik.PageTemplates.UC_CoverPage_2 cover1;
-                cover1 = new PageTemplates.UC_CoverPage_2();
-                cover1.DataContext = tbp;
+                Elrivik.PageTemplates.UC_CoverPage_2 cover2;
+                cover2 = new PageTemplates.UC_CoverPage_2();
+                cover2.DataContext = tbp;
 
                 tbp.PageType = "COVER2";
 

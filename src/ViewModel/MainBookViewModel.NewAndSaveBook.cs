@@ -430,7 +430,7 @@ namespace Elrivik.ViewModel
 
                 if (string.IsNullOrEmpty(Book.Created))
                     Book.Created = DateTime.Now.ToString();
-                writer.WriteElementString("BookCreated", Kripto.Crypt(Book.Created.ToString()));
+                writer.WriteElementString("BookCreated", Kripto.Crypt(Book.Created));
 
                 writer.WriteElementString("BookDescription", Kripto.Crypt(Book.Description));
                 writer.WriteElementString("BookEndUserId", Kripto.Crypt(Book.EndUserId));

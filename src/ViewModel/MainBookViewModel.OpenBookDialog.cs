@@ -84,14 +84,14 @@ namespace Elrivik.ViewModel
                         xDoc = XDocument.Load(reader);
                     }
 
-                    int bookVersioon = 0;
+                    int bookVersion = 0;
                     // Programversion must exist. If it is missing, this throws and the catch
                     // resets to an empty book.
-                    bookVersioon = BookVersion(xDoc.Root.Element("Programversion").Value);
+                    bookVersion = BookVersion(xDoc.Root.Element("Programversion").Value);
                     // The version number picks the file format. Below 2500 the book fields are
                     // plain text. From 2500 on they pass through Kripto.Decrypt. Programversion
                     // and Reserved1 to Reserved7 are read as plain text in both branches.
-                    if (bookVersioon < 2500)
+                    if (bookVersion < 2500)
                     {
                         if (xDoc.Root.Element("CoverPageColor") != null)
                         {

@@ -89,7 +89,7 @@ namespace Elrivik.ViewModel
                         // The reused Book must not keep the previous book's author.
                         Book.AuthorName = string.Empty;
                     }
-                    if (doc.Root.Element("Programversion").Value != null && doc.Root.Element("Programversion").Value != null)
+                    if (doc.Root.Element("Programversion").Value != null)
                     {
                         Book.Programversion = doc.Root.Element("Programversion").Value;
                         Book.DeveloperName = doc.Root.Element("DeveloperName").Value;
@@ -140,7 +140,7 @@ namespace Elrivik.ViewModel
                     {
                         Book.AuthorName = string.Empty;
                     }
-                    if (doc.Root.Element("Programversion").Value != null && doc.Root.Element("Programversion").Value != null)
+                    if (doc.Root.Element("Programversion").Value != null)
                     {
                         Book.Programversion = doc.Root.Element("Programversion").Value;
                         Book.DeveloperName = MbmApi.Kripto.Decrypt(doc.Root.Element("DeveloperName").Value);

@@ -122,7 +122,7 @@ namespace Elrivik.ViewModel
                         // files leave it at whatever BookViewModel starts with.
                         if (doc.Root.Element("AuthorName") != null)
                             Book.AuthorName = Kripto.Decrypt(doc.Root.Element("AuthorName").Value);
-                        if (doc.Root.Element("Programversion").Value != null && doc.Root.Element("Programversion").Value != null)
+                        if (doc.Root.Element("Programversion").Value != null)
                         {
                             Book.Programversion = doc.Root.Element("Programversion").Value;
                             Book.DeveloperName = Kripto.Decrypt(doc.Root.Element("DeveloperName").Value);

@@ -28,12 +28,11 @@ namespace Elrivik.ViewModel
            // block, whether or not packing succeeds.
            string tmp = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(putanja), "temp.mbk");
            string tmphtml = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(putanja), "temphtml.mbk");
-            string temp = tmp;
             try
             {
                 // If building either description fails, the message is shown and packing still
                 // goes on.
-                CreateBookXmlWithRelativePath(temp);
+                CreateBookXmlWithRelativePath(tmp);
                 CreateBookXmlAsHTMLWithRelativePath(tmphtml);
             }
             catch (Exception exc)
@@ -42,7 +41,6 @@ namespace Elrivik.ViewModel
             }
             try
             {
-              string intern = putanja;
                
                 using (ZipFile zip = new ZipFile())
                 {
@@ -243,9 +241,9 @@ namespace Elrivik.ViewModel
                             {
                                 if (!listaZaArhiviranje.Contains(ttf.FilePath) && (ttf.IsInternetLink || !ProveriListu(listaZaArhiviranje, ttf.FilePath)))
                                 {
-                                    if (!ttf.IsInternetLink&&!ttf.IsInternetLink)
+                                    if (!ttf.IsInternetLink)
                                     {
-                                        zip.AddFile(ttf.FilePath.Trim().ToString()).FileName = System.IO.Path.GetFileName(ttf.FilePath.Trim().ToString());
+                                        zip.AddFile(ttf.FilePath.Trim()).FileName = System.IO.Path.GetFileName(ttf.FilePath.Trim());
                                     }
                                     listaZaArhiviranje.Add(ttf.FilePath);
                                 }
@@ -255,7 +253,7 @@ namespace Elrivik.ViewModel
 
                     // Nothing is written to putanja unless every file was added without an
                     // exception.
-                    zip.Save(intern);
+                    zip.Save(putanja);
                 }
                 return true;
             }
@@ -275,7 +273,7 @@ namespace Elrivik.ViewModel
                 // The list is cleared only if both deletes succeed.
                 try
                 {
-                    File.Delete(temp);
+                    File.Delete(tmp);
                     File.Delete(tmphtml);
                     listaZaArhiviranje.Clear();
                 }
@@ -334,14 +332,14 @@ namespace Elrivik.ViewModel
             {
                 if (SelectedPage != null)
                 {
-                    // The page at index 3 is removed and put back at index 2. _temp keeps the page
+                    // The page at index 3 is removed and put back at index 2. movedPage keeps the page
                     // so it can be reinserted after RemoveAt.
-                    int newPageId = Book.Pages.IndexOf(SelectedPage);
-                    TemplateBookPage _temp = SelectedPage;
-                    Book.Pages.RemoveAt(newPageId);
-                    Book.Pages.Insert(newPageId - 1, _temp);
+                    int pageIndex = Book.Pages.IndexOf(SelectedPage);
+                    TemplateBookPage movedPage = SelectedPage;
+                    Book.Pages.RemoveAt(pageIndex);
+                    Book.Pages.Insert(pageIndex - 1, movedPage);
                     // Selecting the moved page again keeps the selection on it after the reorder.
-                    SelectedPage = Book.Pages[newPageId - 1];
+                    SelectedPage = Book.Pages[pageIndex - 1];
                 }
             }
             catch (Exception ex)
@@ -392,11 +390,11 @@ namespace Elrivik.ViewModel
                     // The page at index 3 is removed and put back at index 4. After the removal,
                     // index 4 is within range because the command is enabled only below the last
                     // index.
-                    int newPageId = Book.Pages.IndexOf(SelectedPage);
-                    TemplateBookPage _temp = SelectedPage;
-                    Book.Pages.RemoveAt(newPageId);
-                    Book.Pages.Insert(newPageId + 1, _temp);
-                    SelectedPage = Book.Pages[newPageId + 1];
+                    int pageIndex = Book.Pages.IndexOf(SelectedPage);
+                    TemplateBookPage movedPage = SelectedPage;
+                    Book.Pages.RemoveAt(pageIndex);
+                    Book.Pages.Insert(pageIndex + 1, movedPage);
+                    SelectedPage = Book.Pages[pageIndex + 1];
                 }
             }
             catch (Exception ex)

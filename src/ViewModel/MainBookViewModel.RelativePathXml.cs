@@ -84,7 +84,7 @@ namespace Elrivik.ViewModel
                 // culture's format. It is also stored back on the Book.
                 if (string.IsNullOrEmpty(Book.Created))
                     Book.Created = System.DateTime.Now.ToString();
-                w.WriteElementString("BookCreated", Kripto.Crypt(Book.Created.ToString()));
+                w.WriteElementString("BookCreated", Kripto.Crypt(Book.Created));
                 w.WriteElementString("BookDescription", Kripto.Crypt(Book.Description));
                 w.WriteElementString("BookEndUserId", Kripto.Crypt(Book.EndUserId));
                 w.WriteElementString("BookDeveloperId", Kripto.Crypt(Book.DeveloperId));
@@ -333,7 +333,7 @@ namespace Elrivik.ViewModel
                 // As in the first variant, the creation stamp is set only when the book has none.
                 if (string.IsNullOrEmpty(Book.Created))
                     Book.Created = System.DateTime.Now.ToString();
-                w.WriteElementString("BookCreated", Kripto.Crypt(Book.Created.ToString()));
+                w.WriteElementString("BookCreated", Kripto.Crypt(Book.Created));
                 w.WriteElementString("BookDescription", Kripto.Crypt(Book.Description));
                 w.WriteElementString("BookEndUserId", Kripto.Crypt(Book.EndUserId));
                 w.WriteElementString("BookDeveloperId", Kripto.Crypt(Book.DeveloperId));

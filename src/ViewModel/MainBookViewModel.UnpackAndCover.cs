@@ -65,7 +65,7 @@ namespace Elrivik.ViewModel
                 // culture's date format.
                 if (string.IsNullOrEmpty(Book.Created))
                     Book.Created = DateTime.Now.ToString();
-                writer.WriteElementString("BookCreated", Kripto.Crypt(Book.Created.ToString()));
+                writer.WriteElementString("BookCreated", Kripto.Crypt(Book.Created));
                 writer.WriteElementString("BookDescription", Kripto.Crypt(Book.Description));
                 writer.WriteElementString("BookEndUserId", Kripto.Crypt(Book.EndUserId));
                 writer.WriteElementString("BookDeveloperId", Kripto.Crypt(Book.DeveloperId));

@@ -276,7 +276,7 @@ namespace Elrivik.ViewModel
             {
                 isBusy = true;
             }
-            if (message == "SetIsNotBysy")
+            if (message == "SetIsNotBusy")
             {
                 isBusy = false;
             }
