@@ -14,7 +14,6 @@ using System.Windows.Media;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 using MbmApi;
-using MetroColor = System.Windows.Media.Color;
 
 #endregion
 
@@ -43,9 +42,9 @@ namespace Elrivik.ViewModel
         private string _userName;
         private string _programVersion;
         private string _developerName;
-        private MetroColor coverPageColor;
+        private Color coverPageColor;
         private string authorName;
-        private MetroColor defaultPageColor;
+        private Color defaultPageColor;
         private string _bookName;
         private bool _freeToPlay;
         private bool _freeToEdit;
@@ -73,7 +72,7 @@ namespace Elrivik.ViewModel
         /// <summary>
         /// Color for the cover pages
         /// </summary>
-        public MetroColor CoverPageColor
+        public Color CoverPageColor
         {
             get
             {
@@ -85,7 +84,7 @@ namespace Elrivik.ViewModel
                 RaisePropertyChanged("CoverPageColor");
             }
         }
-        public MetroColor DefaultPageColor
+        public Color DefaultPageColor
         {
             get { return defaultPageColor; }
             set { defaultPageColor = value;
@@ -291,9 +290,9 @@ namespace Elrivik.ViewModel
             this._created = System.DateTime.Now.ToString();
             this._bookId = Guid.NewGuid().ToString();
             this.Layout = "0";
-            coverPageColor = (MetroColor)ColorConverter.ConvertFromString("#FF6087C2");
+            coverPageColor = (Color)ColorConverter.ConvertFromString("#FF6087C2");
             // Opaque white for ordinary pages.
-            defaultPageColor = (MetroColor)ColorConverter.ConvertFromString("#FFFFFFFF");
+            defaultPageColor = (Color)ColorConverter.ConvertFromString("#FFFFFFFF");
             authorName = String.Empty;
             this.Description = String.Empty;
 
@@ -354,7 +353,7 @@ namespace Elrivik.ViewModel
             Layout = "0";
             // ARGB with alpha FF makes the cover opaque. DefaultPageColor is not set here, so it
             // stays default(Color), which is fully transparent.
-            coverPageColor = (MetroColor)ColorConverter.ConvertFromString("#FF6087C2");
+            coverPageColor = (Color)ColorConverter.ConvertFromString("#FF6087C2");
             Programversion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             _enduserId = string.Empty;
             _pages = new ObservableCollection<TemplateBookPage>();
