@@ -274,16 +274,16 @@ namespace Elrivik.ViewModel
         {
             try
             {
-                BookRegistar br = new BookRegistar();
-                BookLibraryWindow br1 = new BookLibraryWindow(Prevod.BookReg_Naslov_New, Prevod.BookReg_Poruka_New);
-                br1.DataContext = br;
-                br1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                br1.Owner = Application.Current.MainWindow;
-                bool? dialogResult = br1.ShowDialog();
+                BookRegistar registar = new BookRegistar();
+                BookLibraryWindow window = new BookLibraryWindow(Prevod.BookReg_Naslov_New, Prevod.BookReg_Poruka_New);
+                window.DataContext = registar;
+                window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                window.Owner = Application.Current.MainWindow;
+                bool? dialogResult = window.ShowDialog();
 
                 if (dialogResult != null && dialogResult == true)
                 {
-                    BookRegistars.Add(br);
+                    BookRegistars.Add(registar);
                     SavebaseLevel();
                 }
             }
@@ -363,16 +363,16 @@ namespace Elrivik.ViewModel
                 // confirmed.
                 string name = SelectedRegistar.Name;
                 string description = SelectedRegistar.Description;
-                BookRegistar br = SelectedRegistar;
-                BookLibraryWindow br1 = new BookLibraryWindow(Prevod.BookReg_Naslov_Edit, Prevod.BookReg_Poruka_Edit);
-                br1.DataContext = br;
-                br1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                br1.Owner = Application.Current.MainWindow;
-                bool? dialogResult = br1.ShowDialog();
+                BookRegistar registar = SelectedRegistar;
+                BookLibraryWindow window = new BookLibraryWindow(Prevod.BookReg_Naslov_Edit, Prevod.BookReg_Poruka_Edit);
+                window.DataContext = registar;
+                window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                window.Owner = Application.Current.MainWindow;
+                bool? dialogResult = window.ShowDialog();
 
                 if (dialogResult != null && dialogResult == true)
                 {
-                    SelectedRegistar = br;
+                    SelectedRegistar = registar;
                     SavebaseLevel();
                 }
                 else
@@ -411,17 +411,17 @@ namespace Elrivik.ViewModel
         {
             try
             {
-                BookLibrary br = new BookLibrary();
-                BookLibraryWindow br1 = new BookLibraryWindow(Prevod.BookLib_Naslov_New, Prevod.Booklib_Poruka_New);
-                br1.DataContext = br;
-                br1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                br1.Owner = Application.Current.MainWindow;
-                bool? dialogResult = br1.ShowDialog();
+                BookLibrary library = new BookLibrary();
+                BookLibraryWindow window = new BookLibraryWindow(Prevod.BookLib_Naslov_New, Prevod.Booklib_Poruka_New);
+                window.DataContext = library;
+                window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                window.Owner = Application.Current.MainWindow;
+                bool? dialogResult = window.ShowDialog();
                
 
                 if (dialogResult != null && dialogResult == true)
                 {
-                    SelectedRegistar.BookLibraries.Add(br);
+                    SelectedRegistar.BookLibraries.Add(library);
                     SavebaseLevel();
                 }
             }
@@ -501,17 +501,17 @@ namespace Elrivik.ViewModel
                 // the dialog and restored when it is not confirmed.
                 string name = SelectedLibrary.Name;
                 string description = SelectedLibrary.Description;
-                BookLibrary br = SelectedLibrary;
-                BookLibraryWindow br1 = new BookLibraryWindow(Prevod.BookLib_Naslov_Edit, Prevod.Booklib_Poruka_Edit);
-                br1.DataContext = br;
-                br1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                br1.Owner = Application.Current.MainWindow;
-                bool? dialogResult = br1.ShowDialog();
+                BookLibrary library = SelectedLibrary;
+                BookLibraryWindow window = new BookLibraryWindow(Prevod.BookLib_Naslov_Edit, Prevod.Booklib_Poruka_Edit);
+                window.DataContext = library;
+                window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                window.Owner = Application.Current.MainWindow;
+                bool? dialogResult = window.ShowDialog();
                 
 
                 if (dialogResult != null && dialogResult == true)
                 {
-                    SelectedLibrary = br;
+                    SelectedLibrary = library;
                     SavebaseLevel();
                 }
                 else
@@ -550,19 +550,19 @@ namespace Elrivik.ViewModel
         {
             try
             {
-                MyBook br = new MyBook();
-                BookMyBookWindow br1 = new BookMyBookWindow(Prevod.BookMyBook_Naslov_New, Prevod.BookMyBook_Poruka_New);
-                br1.DataContext = br;
-                br1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                br1.Owner = Application.Current.MainWindow;
-                bool? dialogResult = br1.ShowDialog();
+                MyBook book = new MyBook();
+                BookMyBookWindow window = new BookMyBookWindow(Prevod.BookMyBook_Naslov_New, Prevod.BookMyBook_Poruka_New);
+                window.DataContext = book;
+                window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                window.Owner = Application.Current.MainWindow;
+                bool? dialogResult = window.ShowDialog();
                
 
                 if (dialogResult != null && dialogResult == true)
                 {
                     // The new book goes into the library selected when the command ran, and is
                     // saved only after confirmation.
-                    SelectedLibrary.Books.Add(br);
+                    SelectedLibrary.Books.Add(book);
                     SavebaseLevel();
                 }
             }
@@ -606,17 +606,17 @@ namespace Elrivik.ViewModel
                        created = SelectedBook.CreatedDate,
                        desc = SelectedBook.Description,
                        language = SelectedBook.Language;
-                MyBook br = SelectedBook;
-                BookMyBookWindow br1 = new BookMyBookWindow(Prevod.BookMyBook_Naslov_Edit, Prevod.BookMyBook_Poruka_Edit);
-                br1.DataContext = br;
-                br1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                br1.Owner = Application.Current.MainWindow;
-                bool? dialogResult = br1.ShowDialog();
+                MyBook book = SelectedBook;
+                BookMyBookWindow window = new BookMyBookWindow(Prevod.BookMyBook_Naslov_Edit, Prevod.BookMyBook_Poruka_Edit);
+                window.DataContext = book;
+                window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                window.Owner = Application.Current.MainWindow;
+                bool? dialogResult = window.ShowDialog();
                 
 
                 if (dialogResult != null && dialogResult == true)
                 {
-                    SelectedBook = br;
+                    SelectedBook = book;
                     SavebaseLevel();
                 }
                 else
@@ -685,20 +685,19 @@ namespace Elrivik.ViewModel
             MyBook = new MyBook();
             MyBook.BookPath = e.Argument.ToString();
             OpenBookFromFile(e.Argument.ToString());
-            string[] sufix={"B","KB","MB","GB"};
+            string[] suffixes={"B","KB","MB","GB"};
             FileInfo info=new FileInfo(e.Argument.ToString());
             double len=info.Length;
             int order = 0;
             // Divides by 1024 until the value is under 1024 or reaches GB, the largest suffix.
             // Example: 5,242,880 bytes gives 5 MB, 1,536 gives 1.5 KB, and 2,048 GB stays 2048 GB.
-            while (len >= 1024 && order + 1 < sufix.Length) {
+            while (len >= 1024 && order + 1 < suffixes.Length) {
                 order++;
                 len = len/1024;
             }             
             // 0.## keeps at most two decimals and drops trailing zeros, so 1.5 prints as 1.5 and
             // 5.0 as 5. The separator follows the current culture.
-            String result = String.Format("{0:0.##} {1}", len, sufix[order]);
-            MyBook.FileSize = result;
+            MyBook.FileSize = String.Format("{0:0.##} {1}", len, suffixes[order]);
         }
 
         /// <summary>
@@ -873,11 +872,10 @@ namespace Elrivik.ViewModel
         /// </summary>
         private void SavebaseLevel()
         {
-            string savePath = localdatapath;
-            Directory.CreateDirectory(Path.GetDirectoryName(savePath));
+            Directory.CreateDirectory(Path.GetDirectoryName(localdatapath));
             XmlSerializer xml = new XmlSerializer(_baseLevel.GetType());
 
-            using (StreamWriter tr = new StreamWriter(savePath))
+            using (StreamWriter tr = new StreamWriter(localdatapath))
             {
                 try
                 {
