@@ -518,7 +518,7 @@ namespace Elrivik.ViewModel
             for (int i = 0; i < 9; i++)
             {
                 LectureItem item = new LectureItem();
-                item.Name = LectureItemNames[i].ToString();
+                item.Name = LectureItemNames[i];
                 LectureItems.Add(item);
             }
             return LectureItems;
@@ -704,13 +704,13 @@ namespace Elrivik.ViewModel
         }
         private void DeleteLectureItemExecute()
         {
-            ConfirmDeleteWindow OpenDialog = new ConfirmDeleteWindow("Lehrelemente - Achtung !!", "Möchten Sie wirklich löschen?");
-            OpenDialog.Owner = App.Current.MainWindow;
+            ConfirmDeleteWindow confirmWindow = new ConfirmDeleteWindow("Lehrelemente - Achtung !!", "Möchten Sie wirklich löschen?");
+            confirmWindow.Owner = App.Current.MainWindow;
             // The item name is appended in quotes on its own line below the dialog's Poruka text.
-            OpenDialog.txtPoruka.Text = OpenDialog.Poruka + "\n\"" + SelectedLectureItem.Name + "\"";
-            bool? dialog = OpenDialog.ShowDialog();
+            confirmWindow.txtPoruka.Text = confirmWindow.Poruka + "\n\"" + SelectedLectureItem.Name + "\"";
+            bool? confirmed = confirmWindow.ShowDialog();
             // Only an explicit confirmation deletes. Closing the dialog returns false or null.
-            if (dialog == true)
+            if (confirmed == true)
             {
                 _user.LectureItems.Remove(SelectedLectureItem);
                 // The last remaining item becomes the selection. An empty list leaves the
