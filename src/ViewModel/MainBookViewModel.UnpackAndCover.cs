@@ -400,9 +400,9 @@ namespace Elrivik.ViewModel
         {
             // Numbers are 1-based positions, so pages a, b, c get 1, 2, 3. IndexOf returns the
             // first match, so the same page object listed twice gets one number.
-            foreach (TemplateBookPage tw in Book.Pages)
+            foreach (TemplateBookPage page in Book.Pages)
             {
-                tw.PageNumber = Book.Pages.IndexOf(tw) + 1;
+                page.PageNumber = Book.Pages.IndexOf(page) + 1;
             }
             // Renumbering counts as a save point, so the book stops being marked changed.
             IsDirty = false;

@@ -316,14 +316,14 @@ namespace Elrivik.ViewModel
             }
         }
         #region OnClosingCommand
-        private ICommand __onClosingCommand;
+        private ICommand _onClosingCommand;
         public ICommand OnClosingCommand
         {
             get
             {
-                if (__onClosingCommand == null)
-                    __onClosingCommand = new RelayCommand<CancelEventArgs>(OnClosing);
-                return __onClosingCommand;
+                if (_onClosingCommand == null)
+                    _onClosingCommand = new RelayCommand<CancelEventArgs>(OnClosing);
+                return _onClosingCommand;
             }
         }
         private void OnClosing(CancelEventArgs e)
