@@ -35,7 +35,7 @@ namespace Elrivik.View
         public BookLibraryWindow()
         {
             InitializeComponent();
-            this.Loaded += BookRegistarWindow_Loaded;
+            this.Loaded += BookLibraryWindow_Loaded;
         }
 
         public BookLibraryWindow(string naslov,string poruka)
@@ -47,7 +47,7 @@ namespace Elrivik.View
             lblPoruka.Content = Poruka;
         }
 
-        void BookRegistarWindow_Loaded(object sender, RoutedEventArgs e)
+        void BookLibraryWindow_Loaded(object sender, RoutedEventArgs e)
         {
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)

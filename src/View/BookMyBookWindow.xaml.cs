@@ -75,7 +75,7 @@ namespace Elrivik.View
         public BookMyBookWindow()
         {
             InitializeComponent();
-            this.Loaded += BookRegistarWindow_Loaded;
+            this.Loaded += BookMyBookWindow_Loaded;
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Elrivik.View
             lblNaslov.Content = Naslov;
         }
 
-        void BookRegistarWindow_Loaded(object sender, RoutedEventArgs e)
+        void BookMyBookWindow_Loaded(object sender, RoutedEventArgs e)
         {
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)

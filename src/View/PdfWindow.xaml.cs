@@ -32,12 +32,12 @@ namespace Elrivik.View
         public PdfWindow()
         {
             InitializeComponent();
-            Loaded +=NewBookWindow_Loaded;
+            Loaded +=PdfWindow_Loaded;
             name.Focus();
         }
 
 
-        void NewBookWindow_Loaded(object sender, RoutedEventArgs e)
+        void PdfWindow_Loaded(object sender, RoutedEventArgs e)
         {
         }
 

@@ -23,12 +23,12 @@ namespace Elrivik.View
         public WebWindow()
         {
             InitializeComponent();
-            Loaded += new RoutedEventHandler( NewBookWindow_Loaded );
+            Loaded += new RoutedEventHandler( WebWindow_Loaded );
 
             this.name.Focus();
         }
 
-        private void NewBookWindow_Loaded( object sender, RoutedEventArgs e )
+        private void WebWindow_Loaded( object sender, RoutedEventArgs e )
         {
             
         }

@@ -31,12 +31,12 @@ namespace Elrivik.View
         public WebWindow2()
         {
             InitializeComponent();
-            Loaded +=NewBookWindow_Loaded;
+            Loaded +=WebWindow2_Loaded;
             name.Focus();
         }
 
 
-        void NewBookWindow_Loaded(object sender, RoutedEventArgs e)
+        void WebWindow2_Loaded(object sender, RoutedEventArgs e)
         {
         }
 

@@ -23,12 +23,12 @@ namespace Elrivik.View
         public YoutubeWindow()
         {
             InitializeComponent();
-            Loaded += new RoutedEventHandler( NewBookWindow_Loaded );
+            Loaded += new RoutedEventHandler( YoutubeWindow_Loaded );
 
             this.name.Focus();
         }
 
-        private void NewBookWindow_Loaded( object sender, RoutedEventArgs e )
+        private void YoutubeWindow_Loaded( object sender, RoutedEventArgs e )
         {
 
         }
