@@ -59,8 +59,7 @@ namespace Elrivik
             Messenger.Default.Register<string>(this, OpenWindow);
 
             // load version
-            string theversion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            Elrivik.Properties.Settings.Default.ProgramVersion = theversion;
+            Elrivik.Properties.Settings.Default.ProgramVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -405,11 +404,11 @@ namespace Elrivik
             }
             catch (Exception )
             {
-                string messageBoxText = Prevod.MBMMainMenuPointofixErrorTitle;
-                string caption = Prevod.MBMMainMenuPointofixErrorMessage;
-                ErrorWindow won = new ErrorWindow(messageBoxText, caption);
-                won.Owner = System.Windows.Application.Current.MainWindow;
-                won.ShowDialog();
+                string caption = Prevod.MBMMainMenuPointofixErrorTitle;
+                string messageBoxText = Prevod.MBMMainMenuPointofixErrorMessage;
+                ErrorWindow win = new ErrorWindow(caption, messageBoxText);
+                win.Owner = System.Windows.Application.Current.MainWindow;
+                win.ShowDialog();
             }
         }
 
@@ -434,7 +433,7 @@ namespace Elrivik
             Messenger.Default.Send<string, MainGridControl>("GoToOnline");
         }
 
-        private void image1_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private void imgProductSite_MouseLeftButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             try
             {
