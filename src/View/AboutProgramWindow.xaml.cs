@@ -19,7 +19,7 @@ namespace Elrivik.View {
             this.Close();
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e) {
+        private void btnCheckVersion_Click(object sender, RoutedEventArgs e) {
             // Opens the resource string through the shell. Any failure to start it is ignored.
             try {
                 Process.Start(Prevod.About_TraziNovuVerziju_Site);

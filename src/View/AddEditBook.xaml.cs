@@ -216,7 +216,7 @@ namespace Elrivik.View
             }
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void btnLibrary_Click(object sender, RoutedEventArgs e)
         {
             // The target type limits delivery to MainGridControl recipients.
             Messenger.Default.Send<string, MainGridControl>("GoToMyLectures");

@@ -76,7 +76,7 @@ namespace Elrivik.View
         /// Browsing sets ImagePath immediately. Cancelling afterwards therefore still leaves the
         /// newly chosen path in ImagePath.
         /// </summary>
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void btnChooseImage_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog SFD = new OpenFileDialog();
 

@@ -61,7 +61,7 @@ namespace Elrivik.View
         /// This runs whether or not the save dialog was confirmed. It leaves the editor in
         /// FlowNoWrap, overriding the Flow mode that SavePageToDisk ends with.
         /// </summary>
-        private void RadRibbonButton_Click_1(object sender, RoutedEventArgs e)
+        private void btnSaveAsLecture_Click(object sender, RoutedEventArgs e)
         {
             SavePageToDisk();
             radRichTextBox.Document.LayoutMode = DocumentLayoutMode.FlowNoWrap;

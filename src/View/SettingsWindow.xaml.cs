@@ -102,7 +102,7 @@ namespace Elrivik.View
           this.DialogResult = false;
       }
 
-      private void Button_Click(object sender, RoutedEventArgs e)
+      private void btnChooseImage_Click(object sender, RoutedEventArgs e)
       {
           //open file dialog
           OpenFileDialog dlg = new OpenFileDialog();
@@ -134,7 +134,7 @@ namespace Elrivik.View
           }
       }
 
-      private void Button_Click_1(object sender, RoutedEventArgs e)
+      private void btnChooseFile_Click(object sender, RoutedEventArgs e)
       {
           //open file dialog
           OpenFileDialog dlg = new OpenFileDialog();

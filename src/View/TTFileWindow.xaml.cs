@@ -83,7 +83,7 @@ namespace Elrivik.View
             this.DialogResult = false;
         }
 
-        private void Button_Click( object sender, RoutedEventArgs e )
+        private void btnChooseImage_Click( object sender, RoutedEventArgs e )
         {
             var ofd = new Microsoft.Win32.OpenFileDialog();
             
@@ -117,7 +117,7 @@ namespace Elrivik.View
             }
         }
 
-        private void Button_Click_1( object sender, RoutedEventArgs e )
+        private void btnChooseFile_Click( object sender, RoutedEventArgs e )
         {
             var ofd = new Microsoft.Win32.OpenFileDialog();
 

@@ -24,12 +24,12 @@ namespace Elrivik.View
         /// <summary>
         /// Cancel closes without writing back, so edits made in the boxes are discarded.
         /// </summary>
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void btnSave_Click(object sender, RoutedEventArgs e)
         {
             // Text is stored as typed, including empty or not yet existing paths. Save() writes to
             // the user config, so the values survive a restart.
