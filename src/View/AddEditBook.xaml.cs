@@ -238,19 +238,19 @@ namespace Elrivik.View
                 {
                     page = this.pagelistbox.Items[0] as TemplateBookPage;
                 }
-                var dialogResult = new Microsoft.Win32.SaveFileDialog
+                var saveDialog = new Microsoft.Win32.SaveFileDialog
                 {
                     DefaultExt = ".png",
                     Title = "Speichern Bild-datei (.png)",
                     Filter = "Png Images (.png)|*.png"
                 };
-                bool? result = dialogResult.ShowDialog();
+                bool? result = saveDialog.ShowDialog();
                 if (result.GetValueOrDefault() && result != null)
                 {
                     // The page object has no visual of its own, so the page control that the book
                     // shows for it is rendered; it must have a current layout size.
                     RadBookItem bookitem = this.knjiga.ItemContainerGenerator.ContainerFromItem(page) as RadBookItem;
-                    SaveUsingEncoder(dialogResult.FileName, bookitem.ChildrenOfType<System.Windows.Controls.UserControl>().FirstOrDefault(), new PngBitmapEncoder());
+                    SaveUsingEncoder(saveDialog.FileName, bookitem.ChildrenOfType<System.Windows.Controls.UserControl>().FirstOrDefault(), new PngBitmapEncoder());
                 }
             }
             catch (Exception ex)
@@ -473,9 +473,8 @@ namespace Elrivik.View
 
         private void btnprint_Click(object sender, RoutedEventArgs e)
         {
-            // This local list shadows the RadBook field of the same name. The book itself is
-            // reached through this.knjiga below.
-            List<Visual> knjiga = new List<Visual>();
+            // The page containers to print; the book itself is this.knjiga.
+            List<Visual> visuals = new List<Visual>();
             List<TemplateBookPage> pages = new List<TemplateBookPage>();
             // Create one giant print job
             System.Windows.Controls.PrintDialog printDialog = new System.Windows.Controls.PrintDialog();
@@ -494,13 +493,13 @@ namespace Elrivik.View
             {
                 var broj = viewmodel.Book.Pages.Count - 1;
                 RadBookItem item = this.knjiga.ItemContainerGenerator.ContainerFromIndex(broj) as RadBookItem;
-                knjiga.Add(item);
+                visuals.Add(item);
                 pages.Add(viewmodel.Book.Pages[broj]);
                 viewmodel.Book.Pages.RemoveAt(broj);
             }
             // Both lists were filled last page first; turned round, the pages are printed and
             // put back in book order.
-            knjiga.Reverse();
+            visuals.Reverse();
             pages.Reverse();
 
             try
@@ -510,7 +509,7 @@ namespace Elrivik.View
                 // Visuals have to be written in a batch
                 VisualsToXpsDocument vtxd = (VisualsToXpsDocument) xpsdocx.CreateVisualsCollator();
                 vtxd.BeginBatchWrite();
-                knjiga.ForEach(visual =>
+                visuals.ForEach(visual =>
                 {
                     // The visual will be scaled to be within the
                     // printable body of the page.
@@ -583,14 +582,14 @@ namespace Elrivik.View
                 // The selected page is taken from the book on screen. Nothing here catches
                 // exceptions, so a missing container ends in an unhandled error.
                 System.Windows.Controls.PrintDialog printDialog = new System.Windows.Controls.PrintDialog();
-                var quiee = printDialog.PrintQueue;
+                var printQueue = printDialog.PrintQueue;
                 if (printDialog.ShowDialog() == true)
                 {
-                    RadBookItem brdknjigaitem = this.knjiga.ItemContainerGenerator.ContainerFromIndex(selectedindex) as RadBookItem;
+                    RadBookItem bookItem = this.knjiga.ItemContainerGenerator.ContainerFromIndex(selectedindex) as RadBookItem;
                     // The page control under the page container is what gets printed, at its
                     // on-screen size and without scaling.
-                    System.Windows.Controls.UserControl grdItemsControl = brdknjigaitem.ChildrenOfType<System.Windows.Controls.UserControl>().FirstOrDefault();
-                    printDialog.PrintVisual(grdItemsControl as Visual, "Book page Printing.");
+                    System.Windows.Controls.UserControl pageControl = bookItem.ChildrenOfType<System.Windows.Controls.UserControl>().FirstOrDefault();
+                    printDialog.PrintVisual(pageControl, "Book page Printing.");
                 }
             }
         }

@@ -427,9 +427,9 @@ namespace Elrivik.View
                 {
                     // This catch gets errors from outside the inner parse, such as opening or
                     // extracting the zip. It shows a generic message without the exception text.
-                    ErrorWindow ionWindow = new ErrorWindow(Elrivik.Resources.Prevod.Greska, Elrivik.Resources.Prevod.Greska_NeMoguDaOtvorimFajl);
-                    ionWindow.Owner = Application.Current.MainWindow;
-                    ionWindow.ShowDialog();
+                    ErrorWindow errorWindow = new ErrorWindow(Elrivik.Resources.Prevod.Greska, Elrivik.Resources.Prevod.Greska_NeMoguDaOtvorimFajl);
+                    errorWindow.Owner = Application.Current.MainWindow;
+                    errorWindow.ShowDialog();
                 }
                 // No worker runs the import, so the window is marked free again here.
                 IsBusy = false;
@@ -516,9 +516,9 @@ namespace Elrivik.View
                 catch (Exception)
                 {
 
-                    ErrorWindow ionWindow = new ErrorWindow(Elrivik.Resources.Prevod.Greska, Elrivik.Resources.Prevod.Greska_NeMoguDaUcitamSliku);
-                    ionWindow.Owner = Application.Current.MainWindow;
-                    ionWindow.ShowDialog();
+                    ErrorWindow errorWindow = new ErrorWindow(Elrivik.Resources.Prevod.Greska, Elrivik.Resources.Prevod.Greska_NeMoguDaUcitamSliku);
+                    errorWindow.Owner = Application.Current.MainWindow;
+                    errorWindow.ShowDialog();
 
                 }
                 #endregion

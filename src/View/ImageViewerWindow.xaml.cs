@@ -78,25 +78,25 @@ namespace Elrivik.View
         /// </summary>
         private void btnChooseImage_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog SFD = new OpenFileDialog();
+            OpenFileDialog ofd = new OpenFileDialog();
 
-            SFD.Filter = Elrivik.Resources.Prevod.OFD_FilterSlike;
+            ofd.Filter = Elrivik.Resources.Prevod.OFD_FilterSlike;
 
             if (Elrivik.Properties.Settings.Default.DefaultImagesFolder != string.Empty && Elrivik.Properties.Settings.Default.DefaultImagesFolder != null)
             {
-                SFD.InitialDirectory = Elrivik.Properties.Settings.Default.DefaultImagesFolder;
+                ofd.InitialDirectory = Elrivik.Properties.Settings.Default.DefaultImagesFolder;
             }
-            if (SFD.ShowDialog() == true)
+            if (ofd.ShowDialog() == true)
             {
                 // The folder is remembered only when a file was chosen.
-                Elrivik.Properties.Settings.Default.DefaultImagesFolder = System.IO.Path.GetDirectoryName(SFD.FileName);
+                Elrivik.Properties.Settings.Default.DefaultImagesFolder = System.IO.Path.GetDirectoryName(ofd.FileName);
                 Elrivik.Properties.Settings.Default.Save();
 
                 try
                 {
                     
-                    ImagePath = SFD.FileName;
-                    imagefiletextbox.Text = SFD.FileName;
+                    ImagePath = ofd.FileName;
+                    imagefiletextbox.Text = ofd.FileName;
                     blkImageFile.Text = Path.GetFileName(ImagePath);
                 }
                 catch (Exception)

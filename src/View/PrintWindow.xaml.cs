@@ -103,9 +103,8 @@ namespace Elrivik.View
                 document.LayoutMode = DocumentLayoutMode.Flow;
 
                 XamlFormatProvider xfp = new XamlFormatProvider();
-                // Despite the variable name, this is XAML markup; XmlWriter escapes it as the text
-                // of Rtf1.
-                string rtf = xfp.Export(document);
+                // XmlWriter escapes the XAML markup as the text of Rtf1.
+                string xaml = xfp.Export(document);
 
 
                 XmlWriterSettings settings = new XmlWriterSettings();
@@ -130,7 +129,7 @@ namespace Elrivik.View
 
                     writer.WriteElementString("Header", string.Empty);
                     writer.WriteElementString("Footer", string.Empty);
-                    writer.WriteElementString("Rtf1", rtf);
+                    writer.WriteElementString("Rtf1", xaml);
                     writer.WriteElementString("Rtf2", string.Empty);
                     writer.WriteElementString("Rtf3", string.Empty);
                     writer.WriteElementString("Text1", string.Empty);

@@ -75,7 +75,7 @@ namespace Elrivik.View
           string extension = System.IO.Path.GetExtension(filetextbox.Text).ToLowerInvariant();
 
           int id = ((ActionType)comboAction.SelectedItem).ActionId;
-          string strActionId = ((ActionType)comboAction.SelectedItem).Name;
+          string actionName = ((ActionType)comboAction.SelectedItem).Name;
 
           // Action 4 may not take a video file. For the listed extensions DialogResult stays
           // unset, so the dialog remains open. Other actions accept any file.
@@ -83,7 +83,7 @@ namespace Elrivik.View
           {
               if (extension == ".avi" || extension == ".mp4" || extension == ".mpg" || extension == ".mov" || extension == ".wmv" || extension == ".flv" || extension == ".3gp" || extension == ".mkv" || extension == ".asf")
               {
-                  MessageBox.Show(Elrivik.Resources.Prevod.Upozorenje + " " + Elrivik.Resources.Prevod.Message_VideoFileChoosen + " - " + Elrivik.Resources.Prevod.Action_Action + " " + strActionId);
+                  MessageBox.Show(Elrivik.Resources.Prevod.Upozorenje + " " + Elrivik.Resources.Prevod.Message_VideoFileChoosen + " - " + Elrivik.Resources.Prevod.Action_Action + " " + actionName);
               }
               else
               {
