@@ -2307,18 +2307,16 @@ namespace Elrivik.View
             doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.30));
             doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.7));
             doctable.Borders = new TableBorders(new Border(BorderStyle.Single));
-            // celltext is the cell that receives the image and cellimage is the one that receives
-            // the text; see the inserts below.
-            TableCell celltext = doctable.Rows.First.Cells.First();
-            TableCell cellimage = doctable.Rows.First.Cells.Skip(1).First();
-            celltext.VerticalAlignment = RadVerticalAlignment.Center;
+            TableCell cellimage = doctable.Rows.First.Cells.First();
+            TableCell celltext = doctable.Rows.First.Cells.Skip(1).First();
             cellimage.VerticalAlignment = RadVerticalAlignment.Center;
+            celltext.VerticalAlignment = RadVerticalAlignment.Center;
             if (imageposition == 1)
             {
                 // After the swap, the text goes to the first cell and the image to the second, and
                 // the column widths follow (70% first, 30% second).
-                cellimage = doctable.Rows.First.Cells.First();
-                celltext = doctable.Rows.First.Cells.Skip(1).First();
+                celltext = doctable.Rows.First.Cells.First();
+                cellimage = doctable.Rows.First.Cells.Skip(1).First();
                 doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.7));
                 doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.3));
             }
@@ -2329,11 +2327,11 @@ namespace Elrivik.View
                 // the image cell for the picture.
                 RadDocument doctext = provider.Import(text);
                 DocumentFragment fragmenttext = new DocumentFragment(doctext);
-                table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
+                table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
                 editor.InsertFragment(fragmenttext);
                 
             }
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
             if (imagepath != null && imagepath != string.Empty)
             {
                 string ex = System.IO.Path.GetExtension(imagepath);
@@ -2342,7 +2340,7 @@ namespace Elrivik.View
                 // it, so it ends the whole document build and reaches the caller's handler.
                 using(Stream streamimage = fileinfo.OpenRead())
                 {
-                    table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+                    table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
                     ImageInline image = new ImageInline(streamimage);
                     var fittowidth = (double)doctable.PreferredWidth.Value;
                     // Images wider than 28% of the body width are scaled to that width, with the
@@ -2384,13 +2382,13 @@ namespace Elrivik.View
             doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.40));
             doctable.SetGridColumnWidth(2, new TableWidthUnit(width * 0.30));
             doctable.Borders = new TableBorders(new Border(BorderStyle.Single));
-            TableCell celltext = doctable.Rows.First.Cells.First();
-            TableCell cellimage = doctable.Rows.First.Cells.Skip(1).First();
+            TableCell cellimage = doctable.Rows.First.Cells.First();
+            TableCell celltext = doctable.Rows.First.Cells.Skip(1).First();
             TableCell cellimage2 = doctable.Rows.First.Cells.Last();
-            celltext.VerticalAlignment = RadVerticalAlignment.Center;
-            celltext.TextAlignment = RadTextAlignment.Center;
             cellimage.VerticalAlignment = RadVerticalAlignment.Center;
             cellimage.TextAlignment = RadTextAlignment.Center;
+            celltext.VerticalAlignment = RadVerticalAlignment.Center;
+            celltext.TextAlignment = RadTextAlignment.Center;
             cellimage2.VerticalAlignment = RadVerticalAlignment.Center;
             cellimage2.TextAlignment = RadTextAlignment.Center;
             
@@ -2399,17 +2397,17 @@ namespace Elrivik.View
             {
                 RadDocument doctext = provider.Import(text);
                 DocumentFragment fragmenttext = new DocumentFragment(doctext);
-                table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
+                table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
                 editor.InsertFragment(fragmenttext);
 
             }
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
             if (imagepath1 != null && imagepath1 != string.Empty)
             {
                 FileInfo fileinfo = new FileInfo(imagepath1);
                 using (Stream streamimage = fileinfo.OpenRead())
                 {
-                    table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+                    table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
                     ImageInline image = new ImageInline(streamimage);
                     var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
@@ -2472,15 +2470,15 @@ namespace Elrivik.View
             doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.30));
             doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.7));
             doctable.Borders = new TableBorders(new Border(BorderStyle.Single));
-            TableCell celltext = doctable.Rows.First.Cells.First();
-            TableCell cellimage1 = doctable.Rows.First.Cells.Skip(1).First();
+            TableCell cellimage1 = doctable.Rows.First.Cells.First();
+            TableCell celltext = doctable.Rows.First.Cells.Skip(1).First();
             TableCell cellimage2 = doctable.Rows.Last.Cells.First();
             TableCell celltext2 = doctable.Rows.Last.Cells.Skip(1).First();
             // The spanning cell holds the text, so the text runs alongside both images.
-            cellimage1.RowSpan = 2;
-            celltext.VerticalAlignment = RadVerticalAlignment.Center;
-            celltext.TextAlignment = RadTextAlignment.Center;
-            cellimage1.VerticalAlignment = RadVerticalAlignment.Top;
+            celltext.RowSpan = 2;
+            cellimage1.VerticalAlignment = RadVerticalAlignment.Center;
+            cellimage1.TextAlignment = RadTextAlignment.Center;
+            celltext.VerticalAlignment = RadVerticalAlignment.Top;
             cellimage2.VerticalAlignment = RadVerticalAlignment.Center;
             cellimage2.TextAlignment = RadTextAlignment.Center;
             celltext2.VerticalAlignment = RadVerticalAlignment.Top;
@@ -2489,17 +2487,17 @@ namespace Elrivik.View
                 XamlFormatProvider provider = new XamlFormatProvider();
                 RadDocument doctext = provider.Import(text);
                 DocumentFragment fragmenttext = new DocumentFragment(doctext);
-                table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage1);
+                table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
                 editor.InsertFragment(fragmenttext);
 
             }
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage1);
             if (imagepath1 != null && imagepath1 != string.Empty)
             {
                 FileInfo fileinfo = new FileInfo(imagepath1);
                 using (Stream streamimage = fileinfo.OpenRead())
                 {
-                    table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+                    table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage1);
                     ImageInline image = new ImageInline(streamimage);
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
@@ -2562,14 +2560,14 @@ namespace Elrivik.View
             doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.30));
             doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.7));
             doctable.Borders = new TableBorders(new Border(BorderStyle.Single));
-            TableCell imagecell1 = doctable.Rows.First.Cells.First();
-            TableCell textcell1 = doctable.Rows.First.Cells.Skip(1).First();
+            TableCell textcell1 = doctable.Rows.First.Cells.First();
+            TableCell imagecell1 = doctable.Rows.First.Cells.Skip(1).First();
             TableCell textcell2 = doctable.Rows.Last.Cells.First();
             TableCell imagecell2 = doctable.Rows.Last.Cells.Skip(1).First();
-            imagecell1.RowSpan = 2;
-            textcell1.VerticalAlignment = RadVerticalAlignment.Center;
-            textcell1.TextAlignment = RadTextAlignment.Center;
-            imagecell1.VerticalAlignment = RadVerticalAlignment.Top;
+            textcell1.RowSpan = 2;
+            imagecell1.VerticalAlignment = RadVerticalAlignment.Center;
+            imagecell1.TextAlignment = RadTextAlignment.Center;
+            textcell1.VerticalAlignment = RadVerticalAlignment.Top;
             imagecell2.VerticalAlignment = RadVerticalAlignment.Center;
             imagecell2.TextAlignment = RadTextAlignment.Center;
             textcell2.VerticalAlignment = RadVerticalAlignment.Top;
@@ -2578,17 +2576,17 @@ namespace Elrivik.View
                 XamlFormatProvider provider = new XamlFormatProvider();
                 RadDocument doctext = provider.Import(text);
                 DocumentFragment fragmenttext = new DocumentFragment(doctext);
-                table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
+                table.Document.CaretPosition.MoveToStartOfDocumentElement(textcell1);
                 editor.InsertFragment(fragmenttext);
 
             }
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(textcell1);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
             if (imagepath1 != null && imagepath1 != string.Empty)
             {
                 FileInfo fileinfo = new FileInfo(imagepath1);
                 using (Stream streamimage = fileinfo.OpenRead())
                 {
-                    table.Document.CaretPosition.MoveToStartOfDocumentElement(textcell1);
+                    table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
                     ImageInline image = new ImageInline(streamimage);
                     var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
@@ -2663,16 +2661,16 @@ namespace Elrivik.View
             doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.30));
             doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.7));
             doctable.Borders = new TableBorders(new Border(BorderStyle.Single));
-            TableCell celltext = doctable.Rows.First.Cells.First();
-            TableCell imagecell1 = doctable.Rows.First.Cells.Skip(1).First();
+            TableCell imagecell1 = doctable.Rows.First.Cells.First();
+            TableCell celltext = doctable.Rows.First.Cells.Skip(1).First();
             TableCell imagecell2 = doctable.Rows.Skip(1).First().Cells.First();
             TableCell textcell1 = doctable.Rows.Skip(1).First().Cells.Skip(1).First();
             TableCell imagecell3 = doctable.Rows.Skip(2).First().Cells.First();
             TableCell textcell2 = doctable.Rows.Skip(2).First().Cells.Skip(1).First();
-            imagecell1.RowSpan = 3;
-            celltext.VerticalAlignment = RadVerticalAlignment.Center;
-            celltext.TextAlignment = RadTextAlignment.Center;
-            imagecell1.VerticalAlignment = RadVerticalAlignment.Top;
+            celltext.RowSpan = 3;
+            imagecell1.VerticalAlignment = RadVerticalAlignment.Center;
+            imagecell1.TextAlignment = RadTextAlignment.Center;
+            celltext.VerticalAlignment = RadVerticalAlignment.Top;
             imagecell2.VerticalAlignment = RadVerticalAlignment.Center;
             imagecell2.TextAlignment = RadTextAlignment.Center;
             textcell1.VerticalAlignment = RadVerticalAlignment.Top;
@@ -2684,17 +2682,17 @@ namespace Elrivik.View
                 XamlFormatProvider provider = new XamlFormatProvider();
                 RadDocument doctext = provider.Import(text);
                 DocumentFragment fragmenttext = new DocumentFragment(doctext);
-                table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
+                table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
                 editor.InsertFragment(fragmenttext);
 
             }
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
             if (imagepath1 != null && imagepath1 != string.Empty)
             {
                 FileInfo fileinfo = new FileInfo(imagepath1);
                 using (Stream streamimage = fileinfo.OpenRead())
                 {
-                    table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+                    table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
                     ImageInline image = new ImageInline(streamimage);
                     var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
@@ -2787,8 +2785,8 @@ namespace Elrivik.View
 
         /// <summary>
         /// The text goes into the left cell of row one (RowSpan 3), and the images fill the right
-        /// column. image1 goes in row one (textcell1), image2 in row two (imagecell2), and image3
-        /// in row three (textcell3). textcell2 and imagecell3 receive nothing.
+        /// column. image1 goes in row one (imagecell1), image2 in row two (imagecell2), and image3
+        /// in row three (imagecell3). textcell2 and textcell3 receive nothing.
         /// </summary>
         private Table InsertOneTextThreeLinks(string imagepath1, string imagepath2, string imagepath3, string text)
         {
@@ -2803,38 +2801,38 @@ namespace Elrivik.View
             doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.30));
             doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.7));
             doctable.Borders = new TableBorders(new Border(BorderStyle.Single));
-            TableCell imagecell1 = doctable.Rows.First.Cells.First();
-            TableCell textcell1 = doctable.Rows.First.Cells.Skip(1).First();
+            TableCell textcell1 = doctable.Rows.First.Cells.First();
+            TableCell imagecell1 = doctable.Rows.First.Cells.Skip(1).First();
             TableCell textcell2 = doctable.Rows.Skip(1).First().Cells.First();
             TableCell imagecell2 = doctable.Rows.Skip(1).First().Cells.Skip(1).First();
-            TableCell imagecell3 = doctable.Rows.Last.Cells.First();
-            TableCell textcell3 = doctable.Rows.Last.Cells.Skip(1).First();
-            imagecell1.RowSpan = 3;
-            textcell1.VerticalAlignment = RadVerticalAlignment.Center;
-            textcell1.TextAlignment = RadTextAlignment.Center;
-            imagecell1.VerticalAlignment = RadVerticalAlignment.Top;
+            TableCell textcell3 = doctable.Rows.Last.Cells.First();
+            TableCell imagecell3 = doctable.Rows.Last.Cells.Skip(1).First();
+            textcell1.RowSpan = 3;
+            imagecell1.VerticalAlignment = RadVerticalAlignment.Center;
+            imagecell1.TextAlignment = RadTextAlignment.Center;
+            textcell1.VerticalAlignment = RadVerticalAlignment.Top;
             imagecell2.VerticalAlignment = RadVerticalAlignment.Center;
             imagecell2.TextAlignment = RadTextAlignment.Center;
             textcell2.VerticalAlignment = RadVerticalAlignment.Top;
-            textcell3.VerticalAlignment = RadVerticalAlignment.Center;
-            textcell3.TextAlignment = RadTextAlignment.Center;
-            imagecell3.VerticalAlignment = RadVerticalAlignment.Top;
+            imagecell3.VerticalAlignment = RadVerticalAlignment.Center;
+            imagecell3.TextAlignment = RadTextAlignment.Center;
+            textcell3.VerticalAlignment = RadVerticalAlignment.Top;
             if (text != null && text != string.Empty)
             {
                 XamlFormatProvider provider = new XamlFormatProvider();
                 RadDocument doctext = provider.Import(text);
                 DocumentFragment fragmenttext = new DocumentFragment(doctext);
-                table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
+                table.Document.CaretPosition.MoveToStartOfDocumentElement(textcell1);
                 editor.InsertFragment(fragmenttext);
 
             }
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(textcell1);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
             if (imagepath1 != null && imagepath1 != string.Empty)
             {
                 FileInfo fileinfo = new FileInfo(imagepath1);
                 using (Stream streamimage = fileinfo.OpenRead())
                 {
-                    table.Document.CaretPosition.MoveToStartOfDocumentElement(textcell1);
+                    table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
                     ImageInline image = new ImageInline(streamimage);
                     var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
@@ -2883,7 +2881,7 @@ namespace Elrivik.View
                     }
                 }
             }
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(textcell3);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell3);
             if (imagepath3 != null && imagepath3 != string.Empty)
             {
                 editor.Document.Selection.Clear();
@@ -2891,7 +2889,7 @@ namespace Elrivik.View
                 FileInfo fileinfo1 = new FileInfo(imagepath3);
                 using (Stream streamimage = fileinfo1.OpenRead())
                 {
-                    table.Document.CaretPosition.MoveToStartOfDocumentElement(textcell3);
+                    table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell3);
                     ImageInline image = new ImageInline(streamimage);
                     var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
@@ -3038,27 +3036,27 @@ namespace Elrivik.View
             doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.30));
             doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.7));
             doctable.Borders = new TableBorders(new Border(BorderStyle.Single));
-            TableCell celltext = doctable.Rows.First.Cells.First();
-            TableCell cellimage = doctable.Rows.First.Cells.Skip(1).First();
-            celltext.VerticalAlignment = RadVerticalAlignment.Center;
-            celltext.TextAlignment = RadTextAlignment.Left;
+            TableCell cellimage = doctable.Rows.First.Cells.First();
+            TableCell celltext = doctable.Rows.First.Cells.Skip(1).First();
             cellimage.VerticalAlignment = RadVerticalAlignment.Center;
-            cellimage.TextAlignment = RadTextAlignment.Center;
+            cellimage.TextAlignment = RadTextAlignment.Left;
+            celltext.VerticalAlignment = RadVerticalAlignment.Center;
+            celltext.TextAlignment = RadTextAlignment.Center;
             if (imageposition == 1)
             {
-                cellimage = doctable.Rows.First.Cells.First();
-                celltext = doctable.Rows.First.Cells.Skip(1).First();
-                celltext.VerticalAlignment = RadVerticalAlignment.Center;
-                celltext.TextAlignment = RadTextAlignment.Right;
+                celltext = doctable.Rows.First.Cells.First();
+                cellimage = doctable.Rows.First.Cells.Skip(1).First();
                 cellimage.VerticalAlignment = RadVerticalAlignment.Center;
-                cellimage.TextAlignment = RadTextAlignment.Center;
+                cellimage.TextAlignment = RadTextAlignment.Right;
+                celltext.VerticalAlignment = RadVerticalAlignment.Center;
+                celltext.TextAlignment = RadTextAlignment.Center;
                 doctable.SetGridColumnWidth(0, new TableWidthUnit(width * 0.7));
                 doctable.SetGridColumnWidth(1, new TableWidthUnit(width * 0.3));
             }
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
                 // The label goes in through editor.Insert, so it is taken as plain text, not XAML.
                 editor.Insert(text);
-            table.Document.CaretPosition.MoveToStartOfDocumentElement(celltext);
+            table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
             if (imagepath != null && imagepath != string.Empty)
             {
                 System.Uri res = new Uri("Images/" + imagepath, UriKind.Relative);
