@@ -65,7 +65,7 @@ namespace Elrivik
                         // silently and tried again at the next start or exit.
                         try
                         {
-                            System.IO.Directory.Delete(subDir.FullName.ToString(), true);
+                            System.IO.Directory.Delete(subDir.FullName, true);
                         }
                         catch (Exception)
                         {

@@ -2261,8 +2261,7 @@ namespace Elrivik.View
             if (text != null && text != string.Empty)
             {
                 XamlFormatProvider provider = new XamlFormatProvider();
-                RadDocument footer = provider.Import(text);
-                return footer;
+                return provider.Import(text);
             }
             else
             {
@@ -2334,7 +2333,6 @@ namespace Elrivik.View
             table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
             if (imagepath != null && imagepath != string.Empty)
             {
-                string ex = System.IO.Path.GetExtension(imagepath);
                 FileInfo fileinfo = new FileInfo(imagepath);
                 // A missing file makes OpenRead throw FileNotFoundException. Nothing here catches
                 // it, so it ends the whole document build and reaches the caller's handler.
@@ -2342,7 +2340,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     // Images wider than 28% of the body width are scaled to that width, with the
                     // height kept in proportion, so they fit inside the 30% column. Example: with
                     // a 600-wide body the cap is 168, so a 400 x 300 image becomes 168 x 126, and
@@ -2409,7 +2406,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2426,7 +2422,6 @@ namespace Elrivik.View
                     {
                         table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage2);
                         ImageInline image = new ImageInline(streamimage);
-                        var fittowidth = (double)doctable.PreferredWidth.Value;
                         var myResizeShape = width * 0.28;
                         var mydoubleShape = myResizeShape * image.Height / image.Width;
                         editor.InsertInline(image);
@@ -2517,7 +2512,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(cellimage2);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2588,7 +2582,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2620,7 +2613,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell2);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2694,7 +2686,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2713,7 +2704,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell2);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2752,7 +2742,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell3);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2834,7 +2823,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell1);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2854,7 +2842,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell2);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2891,7 +2878,6 @@ namespace Elrivik.View
                 {
                     table.Document.CaretPosition.MoveToStartOfDocumentElement(imagecell3);
                     ImageInline image = new ImageInline(streamimage);
-                    var fittowidth = (double)doctable.PreferredWidth.Value;
                     var myResizeShape = width * 0.28;
                     var mydoubleShape = myResizeShape * image.Height / image.Width;
                     editor.InsertInline(image);
@@ -2986,8 +2972,7 @@ namespace Elrivik.View
         {
             BitmapImage sourceImage = new BitmapImage(new Uri(path, UriKind.Absolute));
             sourceImage.CreateOptions = BitmapCreateOptions.None;
-            WriteableBitmap editableBitmap = new WriteableBitmap(sourceImage);
-            return editableBitmap;
+            return new WriteableBitmap(sourceImage);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace Elrivik.View
         private void ticktock(object sender, EventArgs e)
         {
             timerIsMovingSlider = true;
-            videoslider.Value = Video1.Position.TotalMilliseconds;;
+            videoslider.Value = Video1.Position.TotalMilliseconds;
             timerIsMovingSlider = false;
         }
       

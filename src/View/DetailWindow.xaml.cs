@@ -79,8 +79,7 @@ namespace Elrivik.View
 
             // Replacing the document with a fresh RadDocument is what empties the rich-text
             // editor.
-            var newdocument = new RadDocument();
-            this.richTextBox1.Document = newdocument;
+            this.richTextBox1.Document = new RadDocument();
         }
 
         private void comboAction_SelectionChanged( object sender, SelectionChangedEventArgs e )

@@ -35,9 +35,6 @@ namespace Elrivik.View
         {
             try
             {
-                RadDocument Dok = new RadDocument();
-                Dok = richTextBox1.Document;
-
                 PrintSettings pSet = new PrintSettings();
                 // Prints at the document's own size, with no scaling to fit the page.
                 pSet.PrintMode = PrintMode.Native;

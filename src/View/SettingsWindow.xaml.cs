@@ -162,8 +162,7 @@ namespace Elrivik.View
           comboAction.SelectedIndex = 0;
           filetextbox.Text = string.Empty;
           imagefiletextbox.Text = string.Empty;
-          RadDocument novidoc = new RadDocument();
-          this.richTextBox1.Document = novidoc;
+          this.richTextBox1.Document = new RadDocument();
           this.richTextBox2.Document = new RadDocument();
       }
 
