@@ -295,8 +295,7 @@ namespace Elrivik.View
 
                                     // Adjust the format string to your preferences. For example "{0:0.#}{1}" would
                                     // show a single decimal place, and no space.
-                                    string result1 = String.Format("{0:0.##} {1}", len, sizes[order]);
-                                    tbkFilesize.Text = result1;
+                                    tbkFilesize.Text = String.Format("{0:0.##} {1}", len, sizes[order]);
                                 }
                                 catch (Exception exp)
                                 {
@@ -411,8 +410,7 @@ namespace Elrivik.View
 
                             // Adjust the format string to your preferences. For example "{0:0.#}{1}" would
                             // show a single decimal place, and no space.
-                            string result1 = String.Format("{0:0.##} {1}", len, sizes[order]);
-                            tbkFilesize.Text = result1;
+                            tbkFilesize.Text = String.Format("{0:0.##} {1}", len, sizes[order]);
                         }
                         catch (Exception exp)
                         {
